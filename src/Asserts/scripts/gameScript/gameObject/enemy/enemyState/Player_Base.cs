@@ -1,0 +1,86 @@
+using UnityEngine;
+using UnityEngine.Rendering;
+using RenteTec.Component.StateMachine;
+
+namespace Asserts.scripts.gameScript.gameObject.enemy.enemyState
+{
+    /// <summary>
+    /// Base for player states, giving typed access to the game manager, state component and Player
+    /// host.
+    /// </summary>
+    public abstract class Player_Base : AbstractState
+    {
+        public global::gameScript.manager.GameManager gameManager => global::gameScript.manager.GameManager.instance;
+
+        public global::Asserts.scripts.gameScript.gameObject.enemy.component.ComState_Player comState_Player =>
+            (global::Asserts.scripts.gameScript.gameObject.enemy.component.ComState_Player) comState;
+
+        public Player player => (Player) host;
+    }
+}
+
+namespace Game.Script.GameObject.PlayerPackage.PlayerState
+{
+    public class Player_InGround : global::Asserts.scripts.gameScript.gameObject.enemy.enemyState.Player_Base
+    {
+        public override void enter()
+        {
+        }
+
+        public override void during()
+        {
+            // Jump is checked first so that a jump can start on the same frame as running or
+            // walking.
+            if (Input.GetKeyDown(KeyCode.Space) && player.comJump.canJump)
+            {
+                player.jump();
+            }
+
+            // Holding LeftShift runs in place of move, never both in one frame.
+            if (Input.GetKey(KeyCode.LeftShift))
+            {
+                player.run();
+                return;
+            }
+
+            player.move();
+        }
+
+        public override void exit()
+        {
+        }
+
+        public override void flip()
+        {
+        }
+    }
+
+    public class Player_Jump : global::Asserts.scripts.gameScript.gameObject.enemy.enemyState.Player_Base
+    {
+        public override void enter()
+        {
+        }
+
+        /// <summary>
+        /// In the air the player can still steer and run but cannot jump again.
+        /// </summary>
+        public override void during()
+        {
+            if (Input.GetKey(KeyCode.LeftShift))
+            {
+                player.run();
+                return;
+            }
+
+            player.move();
+        }
+
+        public override void exit()
+        {
+        }
+
+        public override void flip()
+        {
+        }
+    }
+}

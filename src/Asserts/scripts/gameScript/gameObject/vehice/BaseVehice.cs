@@ -1,0 +1,9 @@
+namespace Asserts.scripts.gameScript.gameObject.vehice
+{
+    /// <summary>
+    /// Empty vehicle type with no members.
+    /// </summary>
+    public class BaseVehice
+    {
+    }
+}

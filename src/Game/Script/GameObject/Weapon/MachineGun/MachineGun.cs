@@ -1,0 +1,40 @@
+using UnityEngine;
+
+namespace Game.Script.GameObject.Weapon.MachineGun
+{
+    /// <summary>
+    /// Automatic gun that fires once every shootSpeed+1 frames while held.
+    /// </summary>
+    public abstract class MachineGun : GunWeapon
+    {
+        private int i;
+
+        public override void mouseLeftUp()
+        {
+            base.mouseLeftUp();
+            host.stopShootAnime(1);
+        }
+
+        public override void mouseLeftIn()
+        {
+            // The frame count is not reset on release, so a new press carries on from where the
+            // last one stopped.
+            i++;
+            if (i > shootSpeed)
+            {
+                i = 0;
+                fire();
+            }
+            host.playShootAnime(1);
+        }
+
+        public override void loop()
+        {
+        }
+
+
+        public override void init()
+        {
+        }
+    }
+}

@@ -1,0 +1,21 @@
+using UnityEngine;
+using RenteTec.inherit;
+
+namespace RenteTec.Component.GameComponent
+{
+   public class AutoDestroyComponent:BaseComponent
+    {
+
+        /// <summary>
+        /// Schedules this object for destruction after i seconds; returns this so the call can be
+        /// chained after adding the component.
+        /// </summary>
+        public AutoDestroyComponent startCountdown(float i)
+        {
+            Destroy(gameObject,i);
+            return this;
+        }
+
+
+    }
+}

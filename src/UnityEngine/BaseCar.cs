@@ -1,0 +1,54 @@
+using Asserts.scripts.gameScript.gameObject;
+using UnityEngine;
+using UnityStandardAssets.Vehicles.Car;
+using RenteTec.@extension;
+using static RenteTec.@extension.ComponentExtension;
+
+namespace UnityEngine
+{
+    /// <summary>
+    /// Drivable car: taking control hides the host and adds a chase camera to the car.
+    /// </summary>
+    public class BaseCar : MonoBehaviour
+    {
+        private bool inControl;
+        private BaseEntity host;
+        new private GameObject camera;
+
+        public void startControl(BaseEntity host)
+        {
+            this.host = host;
+            // The host object is deactivated while driving and shown again in stopControl.
+            host.gameObject.SetActive(false);
+            getComponentEx<CarUserControl>(this).enabled = true;
+            getComponentEx<CarAudio>(this).enabled = true;
+            camera = ResourceUtil.initPrefab(global::UnityEngine.Path.OTHER + "camera");
+            transform.addChild(camera.transform, false);
+            // Fixed camera offset behind and above the car, tilted down a little.
+            camera.transform.localPosition = new Vector3(-0.07f, 2.08f, -4.88f);
+            camera.transform.localEulerAngles = new Vector3(9.77f, 0f, 0f);
+        }
+
+        void Update()
+        {
+            // inControl is never set in this class, so this exit key only fires if it is set from
+            // elsewhere.
+            if (inControl && Input.GetKeyDown(KeyCode.F))
+            {
+                stopControl();
+            }
+        }
+
+        public void stopControl()
+        {
+            getComponentEx<CarUserControl>(this).enabled = false;
+            host.gameObject.SetActive(true);
+            // The audio enabled at start stays on after stopControl.
+            transform.removeChild(camera.transform);
+        }
+    }
+
+    public class SportsCar : BaseCar
+    {
+    }
+}
