@@ -226,6 +226,25 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void D5_restart_in_test_mode_clears_enemies_and_props_and_brings_the_menu()
+        {
+            startConsole();
+            spawn(2);
+            type("cb 2");
+            var dead = player;
+            type("dead");
+            frames(50);
+            click("UIRoot/StatusUI_game/restartButton");
+            frames(400);
+            Assert.True(dead == null);
+            Assert.False(player.isDead);
+            Assert.DoesNotContain(Engine.Objects, o => o.GetComponent<Enemy>() || o.name.StartsWith("bottle1"));
+            Assert.True(find("UIRoot/SelectLevelUI_game").activeInHierarchy);
+            Assert.False(game.isInGame());
+            noErrors();
+        }
+
+        [Fact]
         public void D5_enemy_kill_ends_the_game_and_names_the_killer()
         {
             startConsole();

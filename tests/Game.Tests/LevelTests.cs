@@ -266,6 +266,34 @@ namespace Game.Tests
             noErrors();
         }
 
+        [Fact]
+        public void D5_restart_after_a_death_inside_a_level_brings_the_menu_back_and_the_level_plays_again()
+        {
+            toPicker(null, () => find<Game.Script.Manager.DebugManager>("GameManager").canUseConsole = true);
+            var menuCamera = find("Movie/cameras/ingameMenu").transform;
+            var menuView = menuCamera.position;
+            openLevel(0);
+            var dead = player;
+            Host.Program.Run("text UIRoot/DebugUI/input dead");
+            frames(50);
+            click("UIRoot/StatusUI_game/restartButton");
+            frames(400);
+            Assert.True(dead == null);
+            Assert.False(player.isDead);
+            Assert.Equal(new Vector3(22, -0.8f, -5), player.transform.position);
+            Assert.Equal(menuView, menuCamera.position);
+            Assert.Equal(TrainLevelState.NO_LEVEL, manager.state);
+            Assert.True(find("UIRoot/SelectLevelUI_game").activeInHierarchy);
+
+            openLevel(0);
+            Assert.Equal(new[] { "fence(Clone)", "watermelon(Clone)", "woodenBarrel1(Clone)" },
+                manager.levelRoot.Cast<Transform>().Select(t => t.name).OrderBy(n => n, StringComparer.Ordinal));
+            shootAt("watermelon");
+            frames(300);
+            Assert.Equal("pass level", text("UIRoot/ResultUI_game/title"));
+            noErrors();
+        }
+
         [Theory]
         [InlineData(PublishSite.PelvoZo, 45, 54)]
         [InlineData(PublishSite.Steam, 0, 0)]

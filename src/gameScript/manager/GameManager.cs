@@ -221,6 +221,19 @@ namespace gameScript.manager
         }
 
         /// <summary>
+        /// The status panel's restart: every manager is reset, then the map and the title panel are
+        /// put back as init does, so startGame finds them.
+        /// </summary>
+        public void restartGame()
+        {
+            resetData();
+            state = state_startMenu;
+            UiManager.InitStartUI();
+            MapManager.loadMap("map_fps");
+            startGame();
+        }
+
+        /// <summary>
         /// The player is built with control off; createLevelOver turns it back on once the level
         /// movie ends.
         /// </summary>

@@ -64,6 +64,24 @@ namespace Asserts.scripts.gameScript.manager
         }
 
         /// <summary>
+        /// Ends a level still on stage (the player died in it): its items go, and the menu camera
+        /// goes back where createLevel found it.
+        /// </summary>
+        public override void reset()
+        {
+            if (state == TrainLevelState.NO_LEVEL)
+            {
+                return;
+            }
+
+            levelRoot.removeAllChild();
+            var menuCamera = menuCameraTransform();
+            menuCamera.position = menuCameraPosition;
+            menuCamera.rotation = menuCameraRotation;
+            state = TrainLevelState.NO_LEVEL;
+        }
+
+        /// <summary>
         /// index counts from 0. Ignored while another level is still on stage.
         /// </summary>
         public void createLevel(int index)

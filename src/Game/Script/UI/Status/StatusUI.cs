@@ -100,7 +100,7 @@ namespace Game.Script.UI.Status
 
         private void restartButtonClick()
         {
-            gameScript.manager.GameManager.instance.startGame();
+            gameScript.manager.GameManager.instance.restartGame();
         }
 
         public override void exit()
