@@ -61,9 +61,8 @@ namespace DefaultNamespace
 
             if (levelDatas != null)
             {
-                // Iterates the live level count, so levelDatas must have at least that many
-                // entries or indexing throws.
-                for (var i = 0; i < GameManager.instance.TrainLevelManager.levels.Count; i++)
+                // A save from fewer levels fills only the levels it has.
+                for (var i = 0; i < GameManager.instance.TrainLevelManager.levels.Count && i < levelDatas.Length; i++)
                 {
                     GameManager.instance.TrainLevelManager.levels[i].fromBean(levelDatas[i]);
                 }

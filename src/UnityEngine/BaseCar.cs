@@ -18,6 +18,9 @@ namespace UnityEngine
         public void startControl(BaseEntity host)
         {
             this.host = host;
+            // Control starts after this frame, so the F press that entered the car does not also
+            // leave it.
+            this.delayRecall(0, () => { inControl = true; });
             // The host object is deactivated while driving and shown again in stopControl.
             host.gameObject.SetActive(false);
             this.getComponentEx<CarUserControl>().enabled = true;
@@ -31,8 +34,7 @@ namespace UnityEngine
 
         void Update()
         {
-            // inControl is never set in this class, so this exit key only fires if it is set from
-            // elsewhere.
+            // F leaves the car while the player drives it.
             if (inControl && Input.GetKeyDown(KeyCode.F))
             {
                 stopControl();
@@ -41,6 +43,7 @@ namespace UnityEngine
 
         public void stopControl()
         {
+            inControl = false;
             this.getComponentEx<CarUserControl>().enabled = false;
             host.gameObject.SetActive(true);
             // The audio enabled at start stays on after stopControl.

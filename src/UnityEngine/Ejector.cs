@@ -56,15 +56,17 @@ namespace UnityEngine
             host.stopShootAnime(1);
             // Range and energy tween to 0 over 1 second, and the effect is hidden when the range
             // tween ends.
-            DOTween.To(() => currentRange, value => currentRange = value, 0, 1)
+            DOTween.To(() => currentRange, value => currentRange = value, 0, 1).SetTarget(this)
                 .OnComplete(() => { effect.active = false; });
 
 
-            DOTween.To(() => currentEnergy, value => currentEnergy = value, 0, 1);
+            DOTween.To(() => currentEnergy, value => currentEnergy = value, 0, 1).SetTarget(this);
         }
 
         public override void mouseLeftIn()
         {
+            // Holding again stops a fade-out that is still running.
+            DOTween.Kill(this);
             i++;
             // Damage is applied once every damageDetectInteval+1 held frames, e.g. every 6th frame
             // at 5.

@@ -34,11 +34,12 @@ namespace DG.Tweening
                 v => v, (s, e, r, cur) => (int)Math.Round(s + (e - s) * (double)r));
         }
 
-        /// <summary>Kills, without completing them, the running tweens whose target is the given object
-        /// (tweens nested in a sequence belong to the sequence and are not found). Returns how many.</summary>
-        public static int Kill(object targetOrId)
+        /// <summary>Kills the running tweens whose target is the given object, with complete first sent to
+        /// their end (OnComplete called); tweens nested in a sequence belong to the sequence and are not
+        /// found. Returns how many.</summary>
+        public static int Kill(object targetOrId, bool complete = false)
         {
-            return TweenManager.killTarget(targetOrId);
+            return TweenManager.killTarget(targetOrId, complete);
         }
     }
 
@@ -61,25 +62,32 @@ namespace DG.Tweening
             tweens.Add(t);
         }
 
-        internal static int killTarget(object target)
+        internal static int killTarget(object target, bool complete)
         {
             int count = 0;
-            foreach (var t in tweens)
+            foreach (var t in tweens.ToArray())
             {
                 if (!t.active || t.sequenceParent != null || !ReferenceEquals(t.target, target)) continue;
+                if (complete && !t.isComplete)
+                {
+                    t.elapsed = t.fullDuration;
+                    t.goTo(t.elapsed);
+                    t.isComplete = true;
+                    t.onComplete?.Invoke();
+                }
                 t.kill();
                 count++;
             }
             return count;
         }
 
-        internal static void update(float deltaTime)
+        internal static void update(float deltaTime, float unscaledDeltaTime)
         {
             foreach (var t in tweens.ToArray())
             {
                 try
                 {
-                    step(t, deltaTime);
+                    step(t, t.isIndependentUpdate ? unscaledDeltaTime : deltaTime);
                 }
                 catch (Exception e)
                 {
@@ -121,12 +129,12 @@ namespace DG.Tweening
         }
     }
 
-    /// <summary>The hidden behaviour that steps the tweens by the scaled frame time.</summary>
+    /// <summary>The hidden behaviour that steps the tweens by the scaled frame time (unscaled for independent ones).</summary>
     internal sealed class DOTweenComponent : MonoBehaviour
     {
         private void Update()
         {
-            TweenManager.update(Time.deltaTime);
+            TweenManager.update(Time.deltaTime, Time.unscaledDeltaTime);
         }
 
         private void OnDestroy()

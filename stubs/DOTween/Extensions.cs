@@ -28,6 +28,13 @@ namespace DG.Tweening
             return t;
         }
 
+        /// <summary>With isIndependentUpdate the tween runs on unscaled time, whatever Time.timeScale is.</summary>
+        public static T SetUpdate<T>(this T t, bool isIndependentUpdate) where T : Tween
+        {
+            if (t.active) t.isIndependentUpdate = isIndependentUpdate;
+            return t;
+        }
+
         /// <summary>Called once, when the tween reaches its end (after its last loop); not when it is killed.</summary>
         public static T OnComplete<T>(this T t, TweenCallback action) where T : Tween
         {

@@ -48,10 +48,10 @@ namespace DG.Tweening
                 endValue, duration, v => v, (s, e, r, cur) => lerp(s, e, r));
         }
 
-        /// <summary>Kills, without completing them, the running tweens whose target is this component.</summary>
-        public static int DOKill(this Component target)
+        /// <summary>Kills the running tweens whose target is this component, completing them first if asked.</summary>
+        public static int DOKill(this Component target, bool complete = false)
         {
-            return DOTween.Kill(target);
+            return DOTween.Kill(target, complete);
         }
 
         internal static Vector3 lerp(Vector3 s, Vector3 e, float r)

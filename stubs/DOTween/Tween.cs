@@ -25,6 +25,8 @@ namespace DG.Tweening
         internal bool isPlaying = true;
         internal bool isComplete;
         internal bool startupDone;
+        /// <summary>Stepped by unscaled time (SetUpdate(true)).</summary>
+        internal bool isIndependentUpdate;
         internal Sequence sequenceParent;
         /// <summary>Time played (root tweens), loops included.</summary>
         internal double elapsed;

@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using Asserts.scripts.gameScript.manager;
 using gameScript.manager;
+using RenteTec.extension;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -192,6 +193,46 @@ namespace Game.Tests
             Assert.Equal(20, player.comStatus.notHitCount);
             Assert.Equal("武器能量不足...", text("UIRoot/InGameUI_game/Tip/text"));
             noErrors();
+        }
+
+        [Fact]
+        public void L1_a_path_moving_box_stops_its_path_when_it_sinks()
+        {
+            start();
+            var box = ResourceUtil.initPrefab(UnityEngine.Path.DESTRUCTIVE + "WoodenBox_old1");
+            var move = box.AddComponent<DefaultNamespace.gear.BoxAndObj_PathMove>();
+            move.init(() => { }, () => { }, () => { }, () => { }, "watermelon");
+            move.setPoints(new[] { new Vector3(10, 0, 0), Vector3.zero }, 1);
+            move.init();
+            frames(10);
+            move.destroy();
+            var x = box.transform.position.x;
+            frames(20);
+            Assert.Equal(x, box.transform.position.x);
+            noErrors();
+        }
+
+        [Fact]
+        public void L2_the_bullet_time_scale_tween_runs_on_unscaled_time_to_its_end()
+        {
+            start();
+            var done = false;
+            GameManager.instance.TimeManager.tweenTimeScale(0, 1, () => done = true);
+            frames(51);
+            Assert.True(done);
+            Assert.Equal(0, Time.timeScale);
+        }
+
+        [Fact]
+        public void L1_size_setters_of_the_transform_helper_scale_from_the_current_scale()
+        {
+            var cube = GameObject.CreatePrimitive(PrimitiveType.Cube);
+            cube.transform.localScale = new Vector3(2, 3, 4);
+            var plus = cube.getTransformPlus();
+            plus.width = 4;
+            plus.thickness = 6;
+            plus.height = 2;
+            Assert.Equal(new Vector3(4, 6, 2), cube.GetComponent<Renderer>().bounds.size);
         }
 
         [Fact]

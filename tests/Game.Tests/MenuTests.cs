@@ -252,6 +252,25 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void M8_a_save_from_fewer_levels_fills_those_it_has_and_a_deleted_save_leaves_no_name()
+        {
+            var old = new DefaultNamespace.Archive_CrossFire { money = 5, weaponString = "M82A1", levelDatas = new[] { new DefaultNamespace.BaseLevel.LevelData(0, 2, true) } };
+            PlayerPrefs.SetString("playerArchive__defaultName", new Asserts.scripts.gameScript.manager.archive.ArchiveXMLWriter().writeToString(old));
+            startGame();
+            Assert.Equal(5, player.comPack.money);
+            Assert.Equal(2, game.TrainLevelManager.levels[0].star_history);
+            Assert.NotNull(find("UIRoot/SelectLevelUI_game/levelRoot/oneLevel(Clone)#1/levelButton").GetComponent<Button>());
+            noErrors();
+
+            click(Menu + "save");
+            frames(20);
+            Assert.True(game.ArchiveManager.hasAnyArchive());
+            game.ArchiveManager.deleteArchive("defaultName");
+            Assert.False(game.ArchiveManager.hasAnyArchive());
+            Assert.Equal("", PlayerPrefs.GetString("archiveNames"));
+        }
+
+        [Fact]
         public void M8_a_broken_archive_gives_defaults()
         {
             PlayerPrefs.SetString("playerArchive__defaultName", "<Archive_CrossFire><money>12");

@@ -203,6 +203,21 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void D6_japanese_reads_english_where_the_language_pack_has_no_japanese()
+        {
+            start(() => publish.publishLanguage = PublishLanguage.Japanese);
+            clickItem(1);
+            frames(300);
+            Assert.Equal("レベル", find<Text>("UIRoot/InGameMenuUI_game/selectLevel/text").text);
+            Assert.Equal("Save", find<Text>("UIRoot/InGameMenuUI_game/save/text").text);
+            click("UIRoot/InGameMenuUI_game/shop");
+            frames(60);
+            Assert.Equal("ショップ", find<Text>("UIRoot/ShopUI_game/title").text);
+            Assert.Equal("shootStability", find<Text>("UIRoot/ShopUI_game/weaponStatus/shootStabilityTitle").text);
+            noErrors();
+        }
+
+        [Fact]
         public void D7_mobile_test_reads_the_buttons_and_the_look_axes_through_etcinput()
         {
             start(() => publish.mobileTest = true);

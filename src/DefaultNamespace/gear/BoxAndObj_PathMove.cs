@@ -40,7 +40,7 @@ namespace DefaultNamespace.gear
 
             // speed is passed as the tween duration, so a larger value gives a slower move.
             var sequence=DOTween.Sequence()
-                .Append(transform.DOMove(points[pointIndex], speed))
+                .Append(transform.DOMove(points[pointIndex], speed)).SetTarget(transform)
                 .OnComplete(() => { moveToNextPoint(); });
         }
 

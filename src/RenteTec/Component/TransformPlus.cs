@@ -40,16 +40,15 @@ namespace RenteTec.component
         public Vector3 localPosition { set { transform.localPosition = value; } get => transform.localPosition; }
         public Vector3 worldPosition { set { transform.position = value; } get => transform.position; }
         /// <summary>
-        /// Setting a world-space size divides by the current bounds size, not by the scale; e.g.
-        /// bounds 2 and target 4 sets scale.x to 2, ignoring the old scale of 1 only if it was 1.
-        /// Needs a Renderer, and a zero size gives infinity.
+        /// Setting a world-space size scales by the target over the current bounds size; e.g.
+        /// bounds 2 and target 4 doubles scale.x. Needs a Renderer, and a zero size gives infinity.
         /// </summary>
-        public float width { set { float scale = width; var localScale_ = transform.localScale; localScale_.x = value / scale; transform.localScale = localScale_; } get => gameObject.GetComponent<Renderer>().bounds.size.x; }
-        public float thickness { set { float scale = thickness; var localScale_ = transform.localScale; localScale_.y = value / scale; transform.localScale = localScale_; } get => gameObject.GetComponent<Renderer>().bounds.size.y; }
+        public float width { set { float scale = width; var localScale_ = transform.localScale; localScale_.x *= value / scale; transform.localScale = localScale_; } get => gameObject.GetComponent<Renderer>().bounds.size.x; }
+        public float thickness { set { float scale = thickness; var localScale_ = transform.localScale; localScale_.y *= value / scale; transform.localScale = localScale_; } get => gameObject.GetComponent<Renderer>().bounds.size.y; }
         /// <summary>
         /// Here height maps to the z axis and thickness to y.
         /// </summary>
-        public float height { set { float scale = height; var localScale_ = transform.localScale; localScale_.z = value / scale; transform.localScale = localScale_; } get => gameObject.GetComponent<Renderer>().bounds.size.z; }
+        public float height { set { float scale = height; var localScale_ = transform.localScale; localScale_.z *= value / scale; transform.localScale = localScale_; } get => gameObject.GetComponent<Renderer>().bounds.size.z; }
         /// <summary>
         /// Throws on a root object, where transform.parent is null.
         /// </summary>

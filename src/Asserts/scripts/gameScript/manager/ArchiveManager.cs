@@ -89,6 +89,8 @@ namespace Asserts.scripts.gameScript.manager
         public void deleteArchive(string name)
         {
             PlayerPrefs.DeleteKey(playerArchiveNamePrefix + name);
+            allPlayerArchvieNames.RemoveAll(i => i == playerArchiveNamePrefix + name);
+            saveAllArchiveNames();
         }
 
         private void saveAllArchiveNames()

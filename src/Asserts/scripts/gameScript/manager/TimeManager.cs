@@ -29,12 +29,12 @@ namespace Asserts.scripts.gameScript.manager
         }
 
         /// <summary>
-        /// speed is the tween duration; the tween drives Time.timeScale itself, so it should not
-        /// depend on scaled time. action must not be null.
+        /// speed is the tween duration; the tween drives Time.timeScale itself, so it runs on
+        /// unscaled time. action must not be null.
         /// </summary>
         public void tweenTimeScale(float target, float speed, Action action)
         {
-            DOTween.To(() => Time.timeScale, i => Time.timeScale = i, target, speed)
+            DOTween.To(() => Time.timeScale, i => Time.timeScale = i, target, speed).SetUpdate(true)
                 .OnComplete(() => { action(); });
         }
     }

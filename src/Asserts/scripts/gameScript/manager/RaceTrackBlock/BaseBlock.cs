@@ -66,10 +66,10 @@ namespace Asserts.scripts.gameScript.manager.RaceTrackBlock
             // Boxes that must not collide with each other are moved to the race base layer.
             if (!hitWithOther)
             {
-                rb.transform.gameObject.layer = Layer.RaceBase;
+                block.layer = Layer.RaceBase;
             }
 
-            rb.tag = Tag.DESTRUCTIVE;
+            block.tag = Tag.DESTRUCTIVE;
 
             collect?.Add(block.gameObject);
             return block;

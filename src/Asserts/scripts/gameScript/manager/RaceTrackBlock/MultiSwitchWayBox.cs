@@ -25,18 +25,17 @@ namespace Asserts.scripts.gameScript.manager.RaceTrackBlock
             Vector3[] ds = {Vector3.left, Vector3.right};
             int what = Random.Range(0, ds.Length);
             var toDirection = Vector3.zero;
-            // Each box shifts one more unit sideways in the same direction, making a diagonal
-            // line.
+            // Each box shifts one more box width sideways in the same direction, making a row.
             while (i-- > 0)
             {
                 GameObject box1 = createSimpleBlock("WoodenBox_old1", true, false, false, true,
                     allBlocks);
                 box1.transform.position += toDirection + ds[what] * XWidth;
-                toDirection += ds[what];
+                toDirection += ds[what] * XWidth;
             }
 
-            // Returns a sideways offset only, one unit per box, with no forward step.
-            return toDirection;
+            // The next block continues one step forward from the last box, as after SwitchWayBox.
+            return Vector3.forward * XWidth + toDirection;
         }
     }
 }

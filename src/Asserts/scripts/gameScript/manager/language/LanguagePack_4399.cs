@@ -35,8 +35,8 @@ namespace Asserts.scripts.gameScript.manager.language
             .add(PublishLanguage.Japanese, "セット");
 
         /// <summary>
-        /// From here on only English and SimpleChinese are added, so reading these strings with
-        /// Japanese selected throws KeyNotFoundException.
+        /// From here on only English and SimpleChinese are added, so with Japanese selected these
+        /// strings read in English.
         /// </summary>
         public static AdaptiveString shootStability = new AdaptiveString().add(PublishLanguage.English, "shootStability")
             .add(PublishLanguage.SimpleChinese, "稳定性");

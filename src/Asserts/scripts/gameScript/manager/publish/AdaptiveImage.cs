@@ -45,11 +45,11 @@ namespace Asserts.scripts.gameScript.manager.publish
         }
 
         /// <summary>
-        /// Throws KeyNotFoundException when the current language was never added.
+        /// Gives the English value when the current language was never added.
         /// </summary>
         public T getLocalData()
         {
-            return datas[GameManager.instance.PublishManager.publishLanguage];
+            return datas.TryGetValue(GameManager.instance.PublishManager.publishLanguage, out var data) ? data : datas[PublishLanguage.English];
         }
     }
 }

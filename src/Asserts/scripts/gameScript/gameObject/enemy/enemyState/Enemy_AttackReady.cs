@@ -15,11 +15,15 @@ namespace Asserts.scripts.gameScript.gameObject.enemy.enemyState
             //转向
             host.transform.LookAt(enemy.target.transform.position);
             //丢失目标
-            if (enemy.target.isDead)
+            if (enemy.target.isDead) {
                 comState.enterNewState(new Enemy_Idle());
+                return;
+            }
             //计算丢失
-            if (enemy.comAI.loseTarget())
+            if (enemy.comAI.loseTarget()) {
                 comState.enterNewState(new Enemy_Idle());
+                return;
+            }
             //攻击间隙
             enemy.attackDelay2 += 1;
             // With attackDelay at 32.5, a shot fires on the 33rd frame after the counter resets.
