@@ -189,6 +189,17 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void D4_an_enemy_searching_while_no_player_exists_finds_no_target()
+        {
+            startConsole();
+            var e = spawn(1)[0];
+            frames(1);
+            game.PlayerManager.reset();
+            Assert.False(e.comAI.findTarget(e));
+            noErrors();
+        }
+
+        [Fact]
         public void D4_kill_streaks_and_their_end_on_the_kill_board()
         {
             startConsole();

@@ -200,6 +200,42 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void D2_a_throw_that_ignores_the_hand_takes_up_the_next_weapon_even_mid_shot()
+        {
+            startFps();
+            dropAhead("TAC_50");
+            tap("F");
+            Device.Tap("leftMouse");
+            frames(1);
+            Assert.False(player.comAnime.handIsIdle());
+            player.comWeapon.throwCurrentWeapon(true);   // as a death does
+            Assert.Equal("M82A1", held);
+            Assert.True(player.comWeapon.currentWeapon().weaponModel);
+            frames(1);
+            Assert.Equal("M82A1", hud("WeaponState/name"));
+            noErrors();
+        }
+
+        [Fact]
+        public void D1_the_in_game_panel_works_under_a_pop_up_and_its_crosshair_and_talk_box_finish()
+        {
+            startFps();
+            var ui = GameManager.instance.UiManager;
+            ui.initPopUpTipUI("tip", "msg");
+            frames(1);
+            Assert.True(ui.hasInGameUI());
+            Device.Tap("leftMouse");
+            frames(2);
+            ui.getInGameUI().crosshair.playCrosshair();   // a second pulse while the first runs
+            frames(20);
+            Assert.Equal(Vector3.one, find("UIRoot/InGameUI_game/Crosshair/image").transform.localScale);
+            ui.getInGameUI().talkBox.loadTalk(new[] { "ok" });
+            frames(40);
+            Assert.Equal("ok", hud("talkBox/content"));
+            noErrors();
+        }
+
+        [Fact]
         public void D2_wait_op_bar_needs_a_full_bar_and_a_full_pack_refuses()
         {
             startFps(gm => gm.GetComponent<PickUpManager>().pickUpType = Game.Script.Manager.PickUpType.WaitOpBar);

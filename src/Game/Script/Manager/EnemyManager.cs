@@ -15,7 +15,8 @@ namespace Game.Script.Manager
 {
     /// <summary>
     /// Enemies drop from the transport plane while it flies, then land; the round is won once every
-    /// ground enemy counted in restEnemy is dead after creation has finished.
+    /// ground enemy counted in restEnemy is dead and none is still falling after creation has
+    /// finished.
     /// </summary>
     public class EnemyManager : BaseManager, IDependMapData
     {
@@ -183,9 +184,9 @@ namespace Game.Script.Manager
         public void deadOneEnemy()
         {
             restEnemy--;
-            // Winning needs all three: no enemies left alive, all drops done, and the game still
-            // in progress; a kill before creation ends never wins.
-            if (restEnemy <= 0 && state == EnemyManagerState.CreatOver && gameManager.isInGame())
+            // Winning needs all four: no enemies left alive, none still in the air, all drops done,
+            // and the game still in progress; a kill before creation ends never wins.
+            if (restEnemy <= 0 && !airEnemys.Exists(i => i) && state == EnemyManagerState.CreatOver && gameManager.isInGame())
             {
                 gameManager.winGame();
             }

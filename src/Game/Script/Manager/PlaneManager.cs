@@ -68,6 +68,12 @@ namespace Game.Script.Manager
                 Object.Destroy(Plane.gameObject);
 
             Plane = null;
+            // The shifted fly points go back to where the round found them.
+            if (planeState != PlaneState.NotCreate)
+            {
+                flyStartPoint.localPosition = initFlyStartPosition;
+                flyEndPoint.localPosition = initFlyEndPosition;
+            }
             planeState = PlaneState.NotCreate;
         }
 

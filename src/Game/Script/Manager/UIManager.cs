@@ -140,7 +140,7 @@ namespace Game.Script.Manager
                     //屏蔽控制台
                     if (DebugManager.canUseConsole)
                     {
-                        return child.name != "DebugUI";
+                        return child.name != "DebugUI" && (filter == null || filter(child));
                     }
                     else
                     {
@@ -181,7 +181,7 @@ namespace Game.Script.Manager
         //返回战斗界面
         public bool hasInGameUI()
         {
-            return currentUI && currentUI.GetComponent<InGameUI>() != null;
+            return uiRoot.GetComponentInChildren<InGameUI>() != null;
         }
 
         /// <summary>
@@ -191,7 +191,7 @@ namespace Game.Script.Manager
         {
             if (gameManager.isInGame())
             {
-                return currentUI.GetComponent<InGameUI>();
+                return uiRoot.GetComponentInChildren<InGameUI>();
             }
 
             Debug.LogError("UI获取错误");

@@ -26,7 +26,9 @@ namespace Game.Script.UI
         public void playCrosshair()
         {
             // Scales the reticle up to 1.5x over 0.1 s, then rewinds the tween so it snaps back to
-            // its start scale, ready for the next shot.
+            // its start scale, ready for the next shot. A pulse still running is completed (and so
+            // rewound) first, so the next one starts from the same scale.
+            crosshair.DOKill(true);
             var tween = crosshair.DOScale(Vector3.one * 1.5f, 0.1f).SetEase(Ease.InCubic);
             tween.OnComplete(() => { tween.Rewind(); });
         }

@@ -8,6 +8,7 @@ namespace Game.Script.UI
     public class KillTip : SubUI
     {
         private readonly Text tip;
+        private int tipCount;
 
         public KillTip(InGameUI inGameUi)
         {
@@ -21,8 +22,12 @@ namespace Game.Script.UI
             var msg = string.Format("你击倒了{0}", killName);
             tip.text = msg;
             // The text stays for 3000 ms, then fades out over 3 s; colour and text are reset at
-            // the end so the next tip starts fully visible.
-            parentUI.delayRecall(3000, () => { tip.DOColor(UnityEngine.Color.clear, 3.0f).OnComplete(() =>
+            // the end so the next tip starts fully visible. A newer tip stops the older one's fade
+            // and its timer.
+            var count = ++tipCount;
+            tip.DOKill();
+            tip.color = UnityEngine.Color.white;
+            parentUI.delayRecall(3000, () => { if (count != tipCount) return; tip.DOColor(UnityEngine.Color.clear, 3.0f).OnComplete(() =>
             {
                 tip.color = UnityEngine.Color.white;
                 tip.text = string.Empty;

@@ -36,9 +36,8 @@ namespace Game.Script.UI
             localScale.x = scale;
             hpBar.DOScale(localScale, 0.2f);
 
-            // The marker is placed using the bar's scale as it is now, not the scale the 0.2 s
-            // tween is heading to, so it trails one update behind.
-            point.getTransformPlus().localX = hpBar.getLocalX() + (hpBar.localScale.x*(hpBar.rect.width));
+            // The marker goes straight to the new HP, the scale the 0.2 s tween is heading to.
+            point.getTransformPlus().localX = hpBar.getLocalX() + (scale*(hpBar.rect.width));
         }
     }
 }

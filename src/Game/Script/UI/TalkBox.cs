@@ -94,9 +94,8 @@ namespace Game.Script.UI
                 if (oneTextShowModeSpeedCache > oneTextShowModeSpeed)
                 {
                     oneTextShowModeSpeedCache = 0;
-                    // The loop stops one short of the length, so the last character is never
-                    // revealed.
-                    if (currentOneTextIndex < currentString.Length-1)
+                    // One more character each time, until the whole line shows.
+                    if (currentOneTextIndex < currentString.Length)
                     {
                         currentOneTextIndex++;
                         content.text = currentString.Substring(0, currentOneTextIndex);

@@ -60,7 +60,10 @@ namespace Game.Script.GameObject.Weapon {
 		/// The index wraps to keep it valid; removing the last slot moves it to slot 0.
 		/// </summary>
 		public void removeWeapon(BaseWeapon weapon) {
+			var index = weapons.IndexOf(weapon);
 			weapons.Remove(weapon);
+			// A weapon before the current one moves the current index down with it.
+			if (index != -1 && index < currentIndex) currentIndex--;
 			clampIndex();
 		}
 
@@ -68,8 +71,8 @@ namespace Game.Script.GameObject.Weapon {
 			removeWeapon(weapons[index]);
 		}
 
-		public void switchWeapon(int index, bool quitBefore = true) {
-			if (canChangeWeapon()) {
+		public void switchWeapon(int index, bool quitBefore = true, bool ignoreAnime = false) {
+			if (ignoreAnime ? hasAnyWeapon() : canChangeWeapon()) {
 				if (quitBefore) {
 					// With quitBefore the outgoing weapon is shut down before the index changes.
 					currentWeapon().quitWeapon();
@@ -113,8 +116,9 @@ namespace Game.Script.GameObject.Weapon {
 
 				removeWeapon(currentWeapon());
 				// quitBefore is false because the thrown weapon is already gone; the same index
-				// now points to the next weapon.
-				switchWeapon(currentIndex, false);
+				// now points to the next weapon, taken up even while the hand is busy when the throw
+				// ignores the animation.
+				switchWeapon(currentIndex, false, ignoreAnime);
 			}
 		}
 

@@ -33,6 +33,7 @@ namespace Game.Script.UI.selectLevel
             transform.getComponentEx<Panel>()
                 .setFade(FadeFactory.createMoveFade(800, Vector3.down, 0.3F, transform, 0.3F, 0));
             levelRoot = transform.getChildByName("levelRoot");
+            levelRoot.getComponentEx<Panel>().setFade(FadeFactory.createScaleFade(1f, 0.2f, levelRoot, 0f));
             initLevel();
             leftArrow.getComponentEx<UIScale>().init();
             rightArrow.getComponentEx<UIScale>().init();
@@ -40,7 +41,6 @@ namespace Game.Script.UI.selectLevel
             leftArrow.onClick.AddListener(preLevelGroup);
             rightArrow.onClick.AddListener(nextLevelGroup);
 
-            levelRoot.getComponentEx<Panel>().setFade(FadeFactory.createScaleFade(1f, 0.2f, levelRoot, 0f));
             title.text = LanguagePack_Crossfire.level.getLocalString();
         }
 

@@ -65,7 +65,7 @@ namespace Game.Script.GameObject.EnemyPackage.Component
             enemy.target = null;
             //被玩家和其他敌人关注到
             var allTarget = new List<BaseEntity>();
-            allTarget.Add(gameManager.PlayerManager.player);
+            if (gameManager.PlayerManager.player) allTarget.Add(gameManager.PlayerManager.player);
             // Only NORMAL enemies also consider other living enemies as targets. Other types only
             // ever aim at the player.
             if (enemy.enemyType == EnemyType.NORMAL && gameManager.PlayerManager.player) {

@@ -72,8 +72,8 @@ namespace Game.Script.GameObject.PlayerPackage.Component
 
             if (workCamera)
             {
-                // Destroys only the Camera component, not its GameObject, before making a new one.
-                Object.Destroy(workCamera);
+                // The old camera object goes with its camera script before a new one is made.
+                Object.Destroy(workCamera.gameObject);
                 workCamera = null;
                 cameraScript = null;
             }
