@@ -11,9 +11,7 @@ namespace RenteTec.extension
         {
             int layerIndex = animator.GetLayerIndex(layerName);
 
-            bool is_ = animator.GetCurrentAnimatorStateInfo(layerIndex).IsName(animeName);
-
-            return is_;
+            return animator.GetCurrentAnimatorStateInfo(layerIndex).IsName(animeName);
         }
     }
 }
