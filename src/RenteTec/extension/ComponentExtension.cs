@@ -28,8 +28,8 @@ namespace RenteTec.@extension
         public static T getComponentEx<T>(this UnityEngine.Component component)
             where T : UnityEngine.Component
         {
-            var rect = component.gameObject.GetComponent<T>();
-            if (rect == null)
+            var found = component.gameObject.GetComponent<T>();
+            if (found == null)
             {
                 Debug.LogError("find " + typeof(T).Name + " component failed!");
                 Debug.Break();

@@ -24,8 +24,8 @@ namespace RenteTec.@extension
         public static T getComponentEx<T>(this GameObject gameObject)
             where T : UnityEngine.Component
         {
-            var rect = gameObject.GetComponent<T>();
-            if (rect == null)
+            var found = gameObject.GetComponent<T>();
+            if (found == null)
             {
                 Debug.LogError("find " + typeof(T).Name+" component failed!");
                 Debug.Break();
