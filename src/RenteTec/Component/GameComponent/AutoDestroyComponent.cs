@@ -7,12 +7,12 @@ namespace RenteTec.Component.GameComponent
     {
 
         /// <summary>
-        /// Schedules this object for destruction after i seconds; returns this so the call can be
+        /// Schedules this object for destruction after the given seconds; returns this so the call can be
         /// chained after adding the component.
         /// </summary>
-        public AutoDestroyComponent startCountdown(float i)
+        public AutoDestroyComponent startCountdown(float seconds)
         {
-            Destroy(gameObject,i);
+            Destroy(gameObject,seconds);
             return this;
         }
 
