@@ -43,12 +43,12 @@ namespace RenteTec.component
         /// Setting a world-space size scales by the target over the current bounds size; e.g.
         /// bounds 2 and target 4 doubles scale.x. Needs a Renderer, and a zero size gives infinity.
         /// </summary>
-        public float width { set { float scale = width; var localScale_ = transform.localScale; localScale_.x *= value / scale; transform.localScale = localScale_; } get => gameObject.GetComponent<Renderer>().bounds.size.x; }
-        public float thickness { set { float scale = thickness; var localScale_ = transform.localScale; localScale_.y *= value / scale; transform.localScale = localScale_; } get => gameObject.GetComponent<Renderer>().bounds.size.y; }
+        public float width { set { float size = width; var localScale_ = transform.localScale; localScale_.x *= value / size; transform.localScale = localScale_; } get => gameObject.GetComponent<Renderer>().bounds.size.x; }
+        public float thickness { set { float size = thickness; var localScale_ = transform.localScale; localScale_.y *= value / size; transform.localScale = localScale_; } get => gameObject.GetComponent<Renderer>().bounds.size.y; }
         /// <summary>
         /// Here height maps to the z axis and thickness to y.
         /// </summary>
-        public float height { set { float scale = height; var localScale_ = transform.localScale; localScale_.z *= value / scale; transform.localScale = localScale_; } get => gameObject.GetComponent<Renderer>().bounds.size.z; }
+        public float height { set { float size = height; var localScale_ = transform.localScale; localScale_.z *= value / size; transform.localScale = localScale_; } get => gameObject.GetComponent<Renderer>().bounds.size.z; }
         /// <summary>
         /// Throws on a root object, where transform.parent is null.
         /// </summary>
