@@ -52,11 +52,11 @@ namespace DefaultNamespace
         /// Order matters: the second callback fires on stage end (pass or fail), the third once
         /// every item has left.
         /// </summary>
-        public virtual void init(Action action1, Action action2, Action action3)
+        public virtual void init(Action createOverListener, Action useOverListener, Action destroyOverListener)
         {
-            createOverListener = action1;
-            useOverListener = action2;
-            destroyOverListener = action3;
+            this.createOverListener = createOverListener;
+            this.useOverListener = useOverListener;
+            this.destroyOverListener = destroyOverListener;
         }
 
         /// <summary>
