@@ -27,10 +27,10 @@ namespace DefaultNamespace.command
             target.DOLocalMove(targetPosition, speed).OnComplete(() => { isOver = true; });
         }
 
-        public void setData(Transform target, Vector3 targetPosition, int speed)
+        public void setData(Transform target, Vector3 offset, int speed)
         {
             this.target = target;
-            this.targetPosition = target.transform.localPosition + targetPosition;
+            this.targetPosition = target.transform.localPosition + offset;
             this.speed = speed;
         }
     }
