@@ -120,7 +120,7 @@ namespace DefaultNamespace
         protected void createGroundBox_normal(HitObjType type, Vector3 pos, Vector3 angle, Action action,
             String name = "WoodenBox_old1")
         {
-            var go = createGroundBox<BoxAndObj>(type, pos, angle, action, name);
+            createGroundBox<BoxAndObj>(type, pos, angle, action, name);
         }
 
         protected void createGroundBox_rotate(HitObjType type, Vector3 pos, Vector3 angle, Action action, float speed,

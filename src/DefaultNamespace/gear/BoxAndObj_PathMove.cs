@@ -39,7 +39,7 @@ namespace DefaultNamespace.gear
             }
 
             // speed is passed as the tween duration, so a larger value gives a slower move.
-            var sequence=DOTween.Sequence()
+            DOTween.Sequence()
                 .Append(transform.DOMove(points[pointIndex], speed)).SetTarget(transform)
                 .OnComplete(() => { moveToNextPoint(); });
         }
