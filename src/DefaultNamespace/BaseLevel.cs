@@ -141,17 +141,17 @@ namespace DefaultNamespace
             String boxName = "WoodenBox_old1") where T : BoxAndObj
         {
             var name = typeToName(type);
-            var trans = createBox(pos, angle, boxName);
-            trans.addComponentEx<T>();
-            trans.getComponentEx<T>().init(() =>
+            var box = createBox(pos, angle, boxName);
+            box.addComponentEx<T>();
+            box.getComponentEx<T>().init(() =>
                 {
                     if (action != null) action();
                     allItemEnterStageCheck();
                 }, allItemExitStageCheck, levelFail, allItemDestroyCheck, name
             );
-            trans.getComponentEx<T>().create();
-            gears.Add(trans.getComponentEx<BaseGear>());
-            return trans;
+            box.getComponentEx<T>().create();
+            gears.Add(box.getComponentEx<BaseGear>());
+            return box;
         }
 
         private GameObject createBox(Vector3 pos, Vector3 angle, String name = "WoodenBox_old1")
