@@ -8,18 +8,18 @@ namespace DefaultNamespace
     /// </summary>
     public class SwitchCameraMovie : BaseMovie
     {
-        private UnityEngine.Camera camera1;
+        private UnityEngine.Camera fromCamera;
 
-        private UnityEngine.Camera camera2;
+        private UnityEngine.Camera toCamera;
 
         private float speed;
 
         private Action action;
 
-        public SwitchCameraMovie(UnityEngine.Camera camera1, UnityEngine.Camera camera2, float speed,Action action)
+        public SwitchCameraMovie(UnityEngine.Camera fromCamera, UnityEngine.Camera toCamera, float speed,Action action)
         {
-            this.camera1 = camera1;
-            this.camera2 = camera2;
+            this.fromCamera = fromCamera;
+            this.toCamera = toCamera;
             this.speed = speed;
             this.action = action;
         }
@@ -27,7 +27,7 @@ namespace DefaultNamespace
         public override void init()
         {
             CameraSwitchCommand cameraSwitchCommand = new CameraSwitchCommand();
-            cameraSwitchCommand.setCamera(camera1, camera2);
+            cameraSwitchCommand.setCamera(fromCamera, toCamera);
             cameraSwitchCommand.speed = speed;
             
             addGroupByOneCommand(cameraSwitchCommand);

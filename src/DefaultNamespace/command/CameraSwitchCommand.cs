@@ -12,9 +12,9 @@ namespace DefaultNamespace.command
         
         public float speed;
 
-        private Camera camera1;
+        private Camera fromCamera;
 
-        private Camera camera2;
+        private Camera toCamera;
 
         public CameraSwitchCommand()
         {
@@ -28,26 +28,26 @@ namespace DefaultNamespace.command
         public override void init()
         {
             // The first camera renders during the flight and the second is off until it ends.
-            camera1.enabled = true;
-            camera2.enabled = false;
+            fromCamera.enabled = true;
+            toCamera.enabled = false;
             Sequence sequence = DOTween.Sequence();
             // Move and rotate run in parallel over speed seconds, so speed is a duration.
-            sequence.Join(camera1.transform.DOMove(camera2.transform.position, speed))
-                    .Join(camera1.transform.DORotate(camera2.transform.eulerAngles, speed)).OnComplete(moveOver);
+            sequence.Join(fromCamera.transform.DOMove(toCamera.transform.position, speed))
+                    .Join(fromCamera.transform.DORotate(toCamera.transform.eulerAngles, speed)).OnComplete(moveOver);
 
         }
 
         void moveOver()
         {
-            camera1.enabled = false;
-            camera2.enabled = true;
+            fromCamera.enabled = false;
+            toCamera.enabled = true;
             isOver = true;
         }
 
-        public void setCamera(Camera camera1, Camera camera2)
+        public void setCamera(Camera fromCamera, Camera toCamera)
         {
-            this.camera1 = camera1;
-            this.camera2 = camera2;
+            this.fromCamera = fromCamera;
+            this.toCamera = toCamera;
         }
     }
 }
