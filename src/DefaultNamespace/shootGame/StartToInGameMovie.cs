@@ -43,15 +43,15 @@ namespace DefaultNamespace.shootGame
             // Takes vignette intensity to 0 over 2 seconds.
             var backVig1 = new TweenCommand(DOTween.To(() => vig.intensity, (i) => vig.intensity = i, 0f, 2));
 
-            var moveCommand1 = new MoveCommand();
+            var logoMoveCommand = new MoveCommand();
             // Logo rises and buttons drop 800 units, both over 2 seconds, in local space.
-            moveCommand1.setData(logo, Vector3.up * 800, 2);
+            logoMoveCommand.setData(logo, Vector3.up * 800, 2);
 
-            var moveCommand2 = new MoveCommand();
-            moveCommand2.setData(buttonRoot, Vector3.down * 800, 2);
+            var buttonMoveCommand = new MoveCommand();
+            buttonMoveCommand.setData(buttonRoot, Vector3.down * 800, 2);
 
             // All four run together; the next group waits for the slowest one.
-            addGroupByCommands(cameraSwitchCommand, moveCommand1, moveCommand2, backVig1);
+            addGroupByCommands(cameraSwitchCommand, logoMoveCommand, buttonMoveCommand, backVig1);
             addGroupByOneCommand(ActionCommand.create(() =>
             {
                 GameManager.instance.UiManager.switchUI("InGameMenuUI", true);
