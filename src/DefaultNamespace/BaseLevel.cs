@@ -52,11 +52,11 @@ namespace DefaultNamespace
         /// Order matters: the second callback fires on stage end (pass or fail), the third once
         /// every item has left.
         /// </summary>
-        public virtual void init(Action action1, Action action2, Action action3)
+        public virtual void init(Action createOverListener, Action useOverListener, Action destroyOverListener)
         {
-            createOverListener = action1;
-            useOverListener = action2;
-            destroyOverListener = action3;
+            this.createOverListener = createOverListener;
+            this.useOverListener = useOverListener;
+            this.destroyOverListener = destroyOverListener;
         }
 
         /// <summary>
@@ -120,7 +120,7 @@ namespace DefaultNamespace
         protected void createGroundBox_normal(HitObjType type, Vector3 pos, Vector3 angle, Action action,
             String name = "WoodenBox_old1")
         {
-            var go = createGroundBox<BoxAndObj>(type, pos, angle, action, name);
+            createGroundBox<BoxAndObj>(type, pos, angle, action, name);
         }
 
         protected void createGroundBox_rotate(HitObjType type, Vector3 pos, Vector3 angle, Action action, float speed,
@@ -141,17 +141,17 @@ namespace DefaultNamespace
             String boxName = "WoodenBox_old1") where T : BoxAndObj
         {
             var name = typeToName(type);
-            var trans = createBox(pos, angle, boxName);
-            trans.addComponentEx<T>();
-            trans.getComponentEx<T>().init(() =>
+            var box = createBox(pos, angle, boxName);
+            box.addComponentEx<T>();
+            box.getComponentEx<T>().init(() =>
                 {
                     if (action != null) action();
                     allItemEnterStageCheck();
                 }, allItemExitStageCheck, levelFail, allItemDestroyCheck, name
             );
-            trans.getComponentEx<T>().create();
-            gears.Add(trans.getComponentEx<BaseGear>());
-            return trans;
+            box.getComponentEx<T>().create();
+            gears.Add(box.getComponentEx<BaseGear>());
+            return box;
         }
 
         private GameObject createBox(Vector3 pos, Vector3 angle, String name = "WoodenBox_old1")
