@@ -13,14 +13,14 @@ namespace DefaultNamespace
         {
             closeButton = transform.getChildByName("closeButton").GetComponent<Button>();
             // Closing the intro returns to the start screen.
-            closeButton.onClick.AddListener(closeSetUI);
+            closeButton.onClick.AddListener(closeIntroUI);
         }
 
         public override void exit()
         {
         }
 
-        private void closeSetUI()
+        private void closeIntroUI()
         {
             UiManager.InitStartUI();
         }
