@@ -6,8 +6,6 @@ using Asserts.scripts.RenteTec.component;
 using Asserts.scripts.RenteTec.util;
 using Game.Script.GameObject.PlayerPackage.Component;
 using Game.Script.Manager;
-using UnityEngine;
-using UnityEngine.UI;
 using Game.Script.GameObject.Weapon;
 using Object = System.Object;
 using Random = System.Random;

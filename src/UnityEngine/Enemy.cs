@@ -18,7 +18,6 @@ using Object = UnityEngine.Object;
 using Random = UnityEngine.Random;
 using Vector3 = UnityEngine.Vector3;
 using Asserts.scripts.RenteTec.util;
-using Game.Script.GameObject.EnemyPackage.Component;
 
 namespace UnityEngine
 {
