@@ -175,7 +175,7 @@ namespace UnityEngine
             comState.enterNewState(new Enemy_Dead());
             // Only kills made with a weapon whose host is tagged as the player count toward the
             // player's kill total. Every death still reaches deadOneEnemy.
-            if (weapon is BaseWeapon && weapon.host.CompareTag(Tag.PLAYER)) {
+            if (weapon != null && weapon.host.CompareTag(Tag.PLAYER)) {
                 gameManager.EnemyManager.playerKilledEnemy++;
             }
             gameManager.EnemyManager.deadOneEnemy();

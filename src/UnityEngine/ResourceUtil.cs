@@ -8,7 +8,7 @@ namespace UnityEngine
         public static GameObject initPrefab(string resourceName) {
             var res = loadResource(resourceName);
             if (res is GameObject) {
-                return (GameObject) Object.Instantiate(((GameObject) res), Vector3.zero, Quaternion.identity);
+                return Object.Instantiate((GameObject) res, Vector3.zero, Quaternion.identity);
             } else {
                 DebugUtil.logAndPause("the loaded resource is not a prefab");
             }
