@@ -25,7 +25,7 @@ namespace UnityEngine
             host.gameObject.SetActive(false);
             this.getComponentEx<CarUserControl>().enabled = true;
             this.getComponentEx<CarAudio>().enabled = true;
-            camera = ResourceUtil.initPrefab(global::UnityEngine.Path.OTHER + "camera");
+            camera = ResourceUtil.initPrefab(Path.OTHER + "camera");
             transform.addChild(camera.transform, false);
             // Fixed camera offset behind and above the car, tilted down a little.
             camera.transform.localPosition = new Vector3(-0.07f, 2.08f, -4.88f);

@@ -130,7 +130,7 @@ namespace UnityEngine
     public class EjectorColliderHelper : MonoBehaviour
     {
         private Collider ejectorCollider;
-        public List<Asserts.scripts.gameScript.gameObject.BaseEntity> triggeredList = new List<Asserts.scripts.gameScript.gameObject.BaseEntity>();
+        public List<BaseEntity> triggeredList = new List<BaseEntity>();
 
         void Start()
         {
@@ -141,12 +141,12 @@ namespace UnityEngine
         {
             // The same entity entering twice is added twice, and Remove takes out one entry per
             // exit.
-            if (other.CompareTag(Tag.ENEMY) || other.CompareTag(Tag.PLAYER)) triggeredList.Add(other.GetComponent<Asserts.scripts.gameScript.gameObject.BaseEntity>());
+            if (other.CompareTag(Tag.ENEMY) || other.CompareTag(Tag.PLAYER)) triggeredList.Add(other.GetComponent<BaseEntity>());
         }
 
         private void OnTriggerExit(Collider other)
         {
-            if (other.CompareTag(Tag.ENEMY) || other.CompareTag(Tag.PLAYER)) triggeredList.Remove(other.GetComponent<Asserts.scripts.gameScript.gameObject.BaseEntity>());
+            if (other.CompareTag(Tag.ENEMY) || other.CompareTag(Tag.PLAYER)) triggeredList.Remove(other.GetComponent<BaseEntity>());
         }
     }
 }
