@@ -22,7 +22,7 @@ namespace UnityEngine
         protected GameObject effect;
         public EjectorColliderHelper ejectorColliderHelper;
         private EllipsoidParticleEmitter emitter;
-        private int i;
+        private int damageDetectCount;
         public Transform muzzlePoint;
 
         public int damageDetectInteval = 5;
@@ -67,12 +67,12 @@ namespace UnityEngine
         {
             // Holding again stops a fade-out that is still running.
             DOTween.Kill(this);
-            i++;
+            damageDetectCount++;
             // Damage is applied once every damageDetectInteval+1 held frames, e.g. every 6th frame
             // at 5.
-            if (i > damageDetectInteval)
+            if (damageDetectCount > damageDetectInteval)
             {
-                i = 0;
+                damageDetectCount = 0;
                 fire();
             }
 
