@@ -106,11 +106,11 @@ namespace UnityEngine
         /// </summary>
         private void initWeapon()
         {
-            var allEnemyMustWeapons = gameManager.DataManager.allEnemyUsedWeapon_raceMode;
+            var allEnemyUsedWeapons = gameManager.DataManager.allEnemyUsedWeapon_raceMode;
             int addNum = Random.Range(2, 4);
             while (addNum-- > 0) {
-                int index = Random.Range(0, allEnemyMustWeapons.Length);
-                comWeapon.addWeapon((BaseWeapon) Activator.CreateInstance(allEnemyMustWeapons[index].GetType()));
+                int index = Random.Range(0, allEnemyUsedWeapons.Length);
+                comWeapon.addWeapon((BaseWeapon) Activator.CreateInstance(allEnemyUsedWeapons[index].GetType()));
             }
         }
 
