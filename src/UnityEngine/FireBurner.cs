@@ -30,10 +30,10 @@ namespace UnityEngine
         protected override void updateColliderSize()
         {
             // Collider scale follows energy, e.g. 250 × 1 = 250 at full energy.
-            collider.gameObject.transform.localScale =
+            collider.transform.localScale =
                 new Vector3(250 * currentEnergy, 250 * currentEnergy, 250 * currentEnergy);
             // Collider moves forward with range, e.g. 30 × 16.6 = 498 local units.
-            collider.gameObject.transform.localPosition = new Vector3(0, 0, currentRange * 16.6f);
+            collider.transform.localPosition = new Vector3(0, 0, currentRange * 16.6f);
         }
     }
 }
