@@ -22,7 +22,7 @@ namespace UnityEngine
         protected GameObject effect;
         public EjectorColliderHelper ejectorColliderHelper;
         private EllipsoidParticleEmitter emitter;
-        private int i;
+        private int damageDetectCount;
         public Transform muzzlePoint;
 
         public int damageDetectInteval = 5;
@@ -67,12 +67,12 @@ namespace UnityEngine
         {
             // Holding again stops a fade-out that is still running.
             DOTween.Kill(this);
-            i++;
+            damageDetectCount++;
             // Damage is applied once every damageDetectInteval+1 held frames, e.g. every 6th frame
             // at 5.
-            if (i > damageDetectInteval)
+            if (damageDetectCount > damageDetectInteval)
             {
-                i = 0;
+                damageDetectCount = 0;
                 fire();
             }
 
@@ -130,7 +130,7 @@ namespace UnityEngine
     public class EjectorColliderHelper : MonoBehaviour
     {
         private Collider ejectorCollider;
-        public List<Asserts.scripts.gameScript.gameObject.BaseEntity> triggeredList = new List<Asserts.scripts.gameScript.gameObject.BaseEntity>();
+        public List<BaseEntity> triggeredList = new List<BaseEntity>();
 
         void Start()
         {
@@ -141,12 +141,12 @@ namespace UnityEngine
         {
             // The same entity entering twice is added twice, and Remove takes out one entry per
             // exit.
-            if (other.CompareTag(Tag.ENEMY) || other.CompareTag(Tag.PLAYER)) triggeredList.Add(other.GetComponent<Asserts.scripts.gameScript.gameObject.BaseEntity>());
+            if (other.CompareTag(Tag.ENEMY) || other.CompareTag(Tag.PLAYER)) triggeredList.Add(other.GetComponent<BaseEntity>());
         }
 
         private void OnTriggerExit(Collider other)
         {
-            if (other.CompareTag(Tag.ENEMY) || other.CompareTag(Tag.PLAYER)) triggeredList.Remove(other.GetComponent<Asserts.scripts.gameScript.gameObject.BaseEntity>());
+            if (other.CompareTag(Tag.ENEMY) || other.CompareTag(Tag.PLAYER)) triggeredList.Remove(other.GetComponent<BaseEntity>());
         }
     }
 }

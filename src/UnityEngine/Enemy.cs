@@ -18,7 +18,6 @@ using Object = UnityEngine.Object;
 using Random = UnityEngine.Random;
 using Vector3 = UnityEngine.Vector3;
 using Asserts.scripts.RenteTec.util;
-using Game.Script.GameObject.EnemyPackage.Component;
 
 namespace UnityEngine
 {
@@ -107,11 +106,11 @@ namespace UnityEngine
         /// </summary>
         private void initWeapon()
         {
-            var allEnemyMustWeapons = gameManager.DataManager.allEnemyUsedWeapon_raceMode;
+            var allEnemyUsedWeapons = gameManager.DataManager.allEnemyUsedWeapon_raceMode;
             int addNum = Random.Range(2, 4);
             while (addNum-- > 0) {
-                int index = Random.Range(0, allEnemyMustWeapons.Length);
-                comWeapon.addWeapon((BaseWeapon) Activator.CreateInstance(allEnemyMustWeapons[index].GetType()));
+                int index = Random.Range(0, allEnemyUsedWeapons.Length);
+                comWeapon.addWeapon((BaseWeapon) Activator.CreateInstance(allEnemyUsedWeapons[index].GetType()));
             }
         }
 
@@ -176,7 +175,7 @@ namespace UnityEngine
             comState.enterNewState(new Enemy_Dead());
             // Only kills made with a weapon whose host is tagged as the player count toward the
             // player's kill total. Every death still reaches deadOneEnemy.
-            if (weapon is BaseWeapon && weapon.host.CompareTag(Tag.PLAYER)) {
+            if (weapon != null && weapon.host.CompareTag(Tag.PLAYER)) {
                 gameManager.EnemyManager.playerKilledEnemy++;
             }
             gameManager.EnemyManager.deadOneEnemy();
