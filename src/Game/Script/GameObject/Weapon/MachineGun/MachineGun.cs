@@ -7,7 +7,7 @@ namespace Game.Script.GameObject.Weapon.MachineGun
     /// </summary>
     public abstract class MachineGun : GunWeapon
     {
-        private int i;
+        private int framesSinceShot;
 
         public override void mouseLeftUp()
         {
@@ -19,10 +19,10 @@ namespace Game.Script.GameObject.Weapon.MachineGun
         {
             // The frame count is not reset on release, so a new press carries on from where the
             // last one stopped.
-            i++;
-            if (i > shootSpeed)
+            framesSinceShot++;
+            if (framesSinceShot > shootSpeed)
             {
-                i = 0;
+                framesSinceShot = 0;
                 fire();
             }
             host.playShootAnime(1);

@@ -5,7 +5,7 @@ namespace Game.Script.GameObject.Weapon.OneShotGun
     /// </summary>
     public abstract class BaseOneShotGun : GunWeapon
     {
-        private int i;
+        private int loopsSinceShot;
         private bool canShoot = true;
 
         public override void mouseLeftDown()
@@ -30,10 +30,10 @@ namespace Game.Script.GameObject.Weapon.OneShotGun
             // button is up.
             if (!canShoot)
             {
-                i++;
-                if (i > shootSpeed)
+                loopsSinceShot++;
+                if (loopsSinceShot > shootSpeed)
                 {
-                    i = 0;
+                    loopsSinceShot = 0;
                     canShoot = true;
                 }
             }
