@@ -20,13 +20,13 @@ namespace Game.Script.GameObject.BaseComponents {
 			return false;
 		}
 
-		public void addForce(Vector3 vector3) {
+		public void addForce(Vector3 force) {
 			if (!ragDoll) {
 				Debug.LogError("需要先初始化布娃娃");
 				Debug.Break();
 			}
 			// The force is scaled by 800 before reaching the ragdoll.
-			ragDoll.GetComponent<RagDoll>().addForce(vector3 * 800);
+			ragDoll.GetComponent<RagDoll>().addForce(force * 800);
 		}
 
 		/// <summary>

@@ -57,8 +57,8 @@ namespace Game.Script.GameObject.PlayerPackage.Component {
 		/// <summary>
 		/// Clamped to maxHP; a negative amount is not clamped at zero.
 		/// </summary>
-		public void heal(int i) {
-			currentHP += i;
+		public void heal(int amount) {
+			currentHP += amount;
 			currentHP = Math.Min(currentHP, maxHP);
 		}
 
