@@ -104,14 +104,14 @@ namespace Game.Script.GameObject.Weapon {
 			if (canThrowWeapon(ignoreAnime)) {
 				if (createGroundWeapon) {
 					var pickUpManager = gameManager.PickUpManager;
-					var weapon = pickUpManager.createPickUpAtPosition(leftWeaponShowPoint.position,
+					var groundWeapon = pickUpManager.createPickUpAtPosition(leftWeaponShowPoint.position,
 						new WeaponBean(1, (currentWeapon().getID())));
-					var input = host.transform.TransformDirection(Vector3.forward * 2);
+					var throwDirection = host.transform.TransformDirection(Vector3.forward * 2);
 					// Throw direction is 2 units forward plus 1 up, then scaled by 5 as an
 					// impulse.
-					input.y++;
+					throwDirection.y++;
 
-					weapon.GetComponent<Rigidbody>().AddForce(input * 5, ForceMode.Impulse);
+					groundWeapon.GetComponent<Rigidbody>().AddForce(throwDirection * 5, ForceMode.Impulse);
 				}
 
 				removeWeapon(currentWeapon());
