@@ -74,7 +74,7 @@ namespace Game.Script.GameObject.PlayerPackage.Component {
 
 			// Melee weapons kill outright regardless of remaining HP.
 			if (currentWeapon is BaseCombatWeapon) {
-				host.dead(DeadType.Combat, (BaseCombatWeapon) currentWeapon);
+				host.dead(DeadType.Combat, currentWeapon);
 			}
 			else {
 				// Damage is attack plus 2 per level above 1; attack 30 at level 3 removes 34.

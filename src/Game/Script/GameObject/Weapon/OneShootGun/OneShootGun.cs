@@ -77,8 +77,7 @@ namespace Game.Script.GameObject.Weapon.OneShootGun
             initPosition = new Vector3(-0.08704282f, 0.08941502f, 0.03681467f);
             initRotation = new Vector3(27.66481f, 5.562976f, 343.9669f);
             initScale = new Vector3(1f, 1f, 1f);
-            // 250 is a whole number, so the cast to int keeps it as 250.
-            shootRange = (int) 250f;
+            shootRange = 250;
             attackSoundName = "M82A1";
             trailEffectName = "machineTrail";
             trailFlySpeed = 300f;
@@ -123,7 +122,7 @@ namespace Game.Script.GameObject.Weapon.OneShootGun
             initPosition = new Vector3(-0.08704282f, 0.08941502f, 0.03681467f);
             initRotation = new Vector3(27.66481f, 5.562976f, 343.9669f);
             initScale = new Vector3(1f, 1f, 1f);
-            shootRange = (int) 250f;
+            shootRange = 250;
             attackSoundName = "SG08";
             trailEffectName = "machineTrail";
             trailFlySpeed = 300f;
@@ -161,7 +160,7 @@ namespace Game.Script.GameObject.Weapon.OneShootGun
             initPosition = new Vector3(-0.08704282f, 0.08941502f, 0.03681467f);
             initRotation = new Vector3(27.66481f, 5.562976f, 343.9669f);
             initScale = new Vector3(1f, 1f, 1f);
-            shootRange = (int) 250f;
+            shootRange = 250;
             attackSoundName = "TAC_50";
             trailEffectName = "machineTrail";
             trailFlySpeed = 300f;
@@ -202,7 +201,7 @@ namespace Game.Script.GameObject.Weapon.OneShootGun
             initPosition = new Vector3(-0.12531f, 0.096644f, 0.051259f);
             initRotation = new Vector3(344.7491f, 281.0709f, 331.921f);
             initScale = new Vector3(0.04328941f, 0.04328941f, 0.04328941f);
-            shootRange = (int) 250f;
+            shootRange = 250;
             attackSoundName = "Barrett";
             trailEffectName = "machineTrail";
             trailFlySpeed = 300f;
