@@ -27,8 +27,7 @@ namespace Game.Script.GameObject.PlayerPackage.Component
             //散开
             var bias = enemy.target.comAttack.rayCastCenterPoint + Random.insideUnitSphere -
                        Vector3.one * 1.2f * enemy.difficultValue;
-            var info = new RayCastResult(false, bias, default(RaycastHit));
-            return info;
+            return new RayCastResult(false, bias, default(RaycastHit));
         }
 
         public override void gunHitDeal(RayCastResult info, GunWeapon gunWeapon)

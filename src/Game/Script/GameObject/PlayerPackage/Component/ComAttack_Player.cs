@@ -46,7 +46,6 @@ namespace Game.Script.GameObject.PlayerPackage.Component
         public override void gunHitDeal(RayCastResult result, GunWeapon gunWeapon)
         {
             var tagName = result.info.transform.tag;
-            var layer = result.info.transform.gameObject.layer;
             
             if (tagName == Tag.ENEMY)
             {
