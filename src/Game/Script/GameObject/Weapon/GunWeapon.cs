@@ -50,7 +50,7 @@ namespace Game.Script.GameObject.Weapon
         {
             // Heal per loop is energyHeal + level/5, e.g. 0.15 + 1/5 = 0.35 at level 1.
             this.currentEnergy += (this.energyHeal + this.weapon.level / 5f);
-            if (this.currentEnergy > 100) this.currentEnergy = 100;
+            if (this.currentEnergy > this.maxEnergy) this.currentEnergy = this.maxEnergy;
         }
 
         public bool hasEnergy()
