@@ -7,7 +7,6 @@ using Game.Script.Manager;
 using UnityEngine;
 using gameScript.manager;
 using Game.Script.GameObject;
-using Game.Script.Manager;
 using RenteTec.@extension;
 using Random = UnityEngine.Random;
 using Vector3 = UnityEngine.Vector3;
