@@ -95,7 +95,7 @@ namespace Game.Script.GameObject.PlayerPackage.Component
 
                 // WaitOpBar fills the op bar for each frame F is held and picks up only when
                 // updateOpBar reports it full; Instant picks up on the frame F goes down.
-                if (gameManager.PickUpManager.pickUpType == Game.Script.Manager.PickUpType.WaitOpBar &&
+                if (gameManager.PickUpManager.pickUpType == PickUpType.WaitOpBar &&
                     Input.GetKey(KeyCode.F))
                 {
                     var isPicked = ui.tip.updateOpBar();
