@@ -54,30 +54,30 @@ namespace Game.Script.UI
             }
         }
 
-        public void pushKillMsg(BaseEntity obj1, BaseEntity obj2, BaseWeapon weapon, DeadType deadType)
+        public void pushKillMsg(BaseEntity killer, BaseEntity victim, BaseWeapon weapon, DeadType deadType)
         {
             // One kill can push up to four lines; each push shifts earlier lines down.
-            pushMsg(createKillText(obj1, obj2, weapon));
+            pushMsg(createKillText(killer, victim, weapon));
 
             // The streak line is repeated on every kill from the third on; 5 and 7 add an extra
             // title line.
-            if (obj1.comStatus.killCount >= 3)
+            if (killer.comStatus.killCount >= 3)
             {
-                pushMsg(createMultiKillText(obj1, obj1.comStatus.killCount));
+                pushMsg(createMultiKillText(killer, killer.comStatus.killCount));
             }
-            if (obj1.comStatus.killCount == 5)
+            if (killer.comStatus.killCount == 5)
             {
-                pushMsg(createKillDesText(obj1, "无人可挡了!"));
+                pushMsg(createKillDesText(killer, "无人可挡了!"));
             }
-            if (obj1.comStatus.killCount == 7)
+            if (killer.comStatus.killCount == 7)
             {
-                pushMsg(createKillDesText(obj1, "超越神了!"));
+                pushMsg(createKillDesText(killer, "超越神了!"));
             }
 
-            // If the victim had a streak of 3 or more, announce that obj1 ended it.
-            if (obj2.comStatus.killCount >= 3)
+            // If the victim had a streak of 3 or more, announce that the killer ended it.
+            if (victim.comStatus.killCount >= 3)
             {
-                pushMsg(createShotDownText(obj1, obj2.comStatus.killCount, obj2));
+                pushMsg(createShotDownText(killer, victim.comStatus.killCount, victim));
             }
         }
 
@@ -94,37 +94,37 @@ namespace Game.Script.UI
             return string.Format(msg, obj.showName);
         }
 
-        private string createShotDownText(BaseEntity obj1, int killCount, BaseEntity obj2)
+        private string createShotDownText(BaseEntity killer, int killCount, BaseEntity victim)
         {
             var msg = "<size='20'>{0}的<color=#F33>{1}连杀</color>被{2}<color=" +
                       "#F33>终结了!</color>" +
                       "</size>";
-            return string.Format(msg, obj2.showName, killCount, obj1.showName);
+            return string.Format(msg, victim.showName, killCount, killer.showName);
         }
 
-        private string createKillDesText(BaseEntity obj1, string des)
+        private string createKillDesText(BaseEntity killer, string des)
         {
             var msg = "<size='20'>{0}已经<color=#F33>{1}</color>" +
                       "</size>";
-            return string.Format(msg, obj1.showName, des);
+            return string.Format(msg, killer.showName, des);
         }
 
-        private string createMultiKillText(BaseEntity obj1, int killCount)
+        private string createMultiKillText(BaseEntity killer, int killCount)
         {
             var msg = "<size='20'>{0}完成了一波<color=#F33>{1} 杀!</color>" +
                       "</size>";
 
-            return string.Format(msg, obj1.showName, killCount);
+            return string.Format(msg, killer.showName, killCount);
         }
 
-        private string createKillText(BaseEntity obj1, BaseEntity obj2, BaseWeapon weapon)
+        private string createKillText(BaseEntity killer, BaseEntity victim, BaseWeapon weapon)
         {
             var msg = "<size='20'><color=#00ccccff>{0}</color>用" +
                       "<color=#F33>{1}</color>击倒了" +
                       "<color=#ffa500ff>{2}</color>" +
                       "</size>";
 
-            return string.Format(msg, obj1.showName, weapon.desName, obj2.showName);
+            return string.Format(msg, killer.showName, weapon.desName, victim.showName);
         }
     }
 }
