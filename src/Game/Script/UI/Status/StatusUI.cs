@@ -23,7 +23,7 @@ namespace Game.Script.UI.Status
         private int showRecordCount = 10;
         private Transform recordTitle;
         private Text rank;
-        private ComStatus s;
+        private ComStatus playerStatus;
         private Button mainMenuButton;
         private Button restartButton;
         private float recordLineSpacing;
@@ -39,8 +39,8 @@ namespace Game.Script.UI.Status
             rank = transform.getChildByName("rank").GetComponent<Text>();
             restartButton = transform.getChildByName("restartButton").GetComponent<Button>();
             restartButton.onClick.AddListener(restartButtonClick);
-            // Must be assigned before initGameRecord, which reads s.rank.
-            s = gameManager.PlayerManager.player.comStatus;
+            // Must be assigned before initGameRecord, which reads playerStatus.rank.
+            playerStatus = gameManager.PlayerManager.player.comStatus;
             initResultText();
             initGameRecord();
         }
@@ -60,7 +60,7 @@ namespace Game.Script.UI.Status
                 int count = Math.Min(showRecordCount, entities.Count);
                 // Ascending by comStatus.rank, so rank 1 comes first.
                 entities.Sort((o1, o2) => o1.comStatus.rank - o2.comStatus.rank);
-                rank.text = "排名" + s.rank + string.Empty;
+                rank.text = "排名" + playerStatus.rank + string.Empty;
                 for (int i = 0; i < count; i++)
                 {
                     var item = ResourceUtil.initPrefab(UnityEngine.Path.UI_ITEM + "oneStatusRecord");
