@@ -38,10 +38,10 @@ namespace Game.Script.UI
             currentEnergy = Mathf.Clamp(currentEnergy, 0.0f, 100.0f);
             maxEnergy = Mathf.Clamp(maxEnergy, 0.0f, 100.0f);
 
-            var s = weaponEnergyBar.localScale;
+            var localScale = weaponEnergyBar.localScale;
             // A maxEnergy of 0 divides by zero here.
-            s.x = currentEnergy/maxEnergy;
-            weaponEnergyBar.DOScale(s, 0.2f);
+            localScale.x = currentEnergy/maxEnergy;
+            weaponEnergyBar.DOScale(localScale, 0.2f);
 
             weaponEnergyText.text = "   <size=\"40\">" + (int) currentEnergy + "</size>/" + (int) maxEnergy;
         }
@@ -84,7 +84,7 @@ namespace Game.Script.UI
             updateWeaponImage(weapon.getID());
         }
 
-        private void updateWeaponImage(string getId)
+        private void updateWeaponImage(string weaponId)
         {
         }
     }
