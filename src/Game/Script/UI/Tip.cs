@@ -87,9 +87,9 @@ namespace Game.Script.UI
 
         public void resetOpBar()
         {
-            var v = opBar.transform.localScale;
-            v.x = 0;
-            opBar.transform.localScale = v;
+            var localScale = opBar.transform.localScale;
+            localScale.x = 0;
+            opBar.transform.localScale = localScale;
             opBarParent.gameObject.SetActive(false);
         }
     }
