@@ -66,12 +66,12 @@ namespace Game.Script.UI
 
         private void gameSettingClick()
         {
-            var o = UiManager.appendUI("SetUI");
+            UiManager.appendUI("SetUI");
         }
 
         void aboutGameClick()
         {
-            var o = UiManager.appendUI("AboutUI2");
+            UiManager.appendUI("AboutUI2");
         }
     }
 }
