@@ -72,14 +72,14 @@ namespace Game.Script.UI
 
         private void gameSettingClick()
         {
-            var o = UiManager.appendUI("SetUI2");
-            o.getComponentEx<Asserts.scripts.RenteTec.ui.BaseUI>().open();
+            var ui = UiManager.appendUI("SetUI2");
+            ui.getComponentEx<Asserts.scripts.RenteTec.ui.BaseUI>().open();
         }
 
         void aboutGameClick()
         {
-            var o = UiManager.appendUI("AboutUI2");
-            o.getComponentEx<Asserts.scripts.RenteTec.ui.BaseUI>().open();
+            var ui = UiManager.appendUI("AboutUI2");
+            ui.getComponentEx<Asserts.scripts.RenteTec.ui.BaseUI>().open();
         }
     }
 }
