@@ -65,16 +65,16 @@ namespace Game.Script.UI.setting
                     toggle.isOn = false;
                 }
 
-                toggle.onValueChanged.AddListener(b =>
+                toggle.onValueChanged.AddListener(isOn =>
                 {
-                    if (b)
+                    if (isOn)
                     {
                         // The toggle name must parse as an int, or int.Parse throws. It must also
                         // be a valid index into allDifficults.
                         gameManager.DifficultyManager.globalDifficult =
                             gameManager.DataManager.allDifficults[int.Parse(toggle.name)];
                         // Switching the others off re-enters their listeners with false, which the
-                        // if (b) ignores, so only one toggle stays on.
+                        // if (isOn) ignores, so only one toggle stays on.
                         toggles.ForEach(i =>
                         {
                             if (i != toggle)
