@@ -137,11 +137,11 @@ namespace Game.Script.Manager
 
         private void createPickUpAtRange(PickUpGenPointBean bean)
         {
-            int num = bean.count;
+            int count = bean.count;
 
-            while (num > 0)
+            while (count > 0)
             {
-                num--;
+                count--;
                 // Spread is flat: height is zeroed so pickups sit at the set point's height.
                 Vector3 randomPoint = Random.insideUnitSphere * bean.radius;
                 randomPoint.y = 0;
@@ -152,7 +152,7 @@ namespace Game.Script.Manager
                 {
                     case GenType.Energy:
                         // An energy bean from a set point gets count -1; only one pickup is made
-                        // per loop pass here, so count is not used.
+                        // per loop pass here, so its count is not used.
                         basePickUpBean = new EnergyBean(-1, DataManager.randomEnergyType());
                         break;
                     case GenType.Weapon:
@@ -172,15 +172,15 @@ namespace Game.Script.Manager
 
         private void createPickUpAtRandom(BasePickUpBean bean)
         {
-            int num = bean.count;
-            while (num > 0)
+            int count = bean.count;
+            while (count > 0)
             {
-                num--;
+                count--;
                 // Lifted 2 units above the terrain hit so the pickup does not spawn inside the
                 // ground.
-                Vector3 vector3 = getNoConflitPostion();
-                vector3.y += 2;
-                Transform pickUp = createPickUpAtPosition(vector3,bean);
+                Vector3 position = getNoConflitPostion();
+                position.y += 2;
+                Transform pickUp = createPickUpAtPosition(position,bean);
                 applyRandom(pickUp, 180f, 1f);
             }
         }
@@ -196,8 +196,8 @@ namespace Game.Script.Manager
             // init() below relies on through BasePickUp.
             if (bean is EnergyBean)
             {
-                var energyType1 = (bean as EnergyBean).type;
-                switch (energyType1)
+                var energyType = (bean as EnergyBean).type;
+                switch (energyType)
                 {
                     case EnergyType.HPPotion:
                         obj = ResourceUtil.initPrefab(Path.ENERGYPICKUP + "HPPotion");
