@@ -134,13 +134,13 @@ namespace Game.Script.Manager
         /// <summary>
         /// 自动初始化敌人
         /// </summary>
-        public void createAirEnemy(Vector3 vector3,Quaternion planeRotation,Vector3 point)
+        public void createAirEnemy(Vector3 planePosition,Quaternion planeRotation,Vector3 point)
         {
             UnityEngine.GameObject instance = ResourceUtil.initPrefab(Path.ENTITY + "personInAir");
             instance.addComponentEx<EnemyInAir>();
             EnemyInAir air = instance.getComponentEx<EnemyInAir>();
             air.init(this, point);
-            air.transform.position = vector3;
+            air.transform.position = planePosition;
             air.transform.rotation = planeRotation;
             // Turned 90 degrees and moved one unit down so the jumper leaves below the plane,
             // matching the player's jump in PlayerManager.
@@ -219,8 +219,8 @@ namespace Game.Script.Manager
                     {
                         // Each landing point is spread at random within the point's radius, in all
                         // three axes.
-                        Vector3 vector3 = i.point.position + Random.insideUnitSphere * i.radius;
-                        enemyJumpPoints.Add(vector3);
+                        Vector3 jumpPoint = i.point.position + Random.insideUnitSphere * i.radius;
+                        enemyJumpPoints.Add(jumpPoint);
                     }
                 });
             }
