@@ -160,10 +160,10 @@ namespace Game.Script.Manager
             if (str.StartsWith("cw"))
             {
                 string[] paramStrs = str.Split(' ');
-                int createCountCount = int.Parse(paramStrs[1]);
+                int createWatermelonCount = int.Parse(paramStrs[1]);
                 if (gameManager.isInGame())
                 {
-                    while (createCountCount-- > 0)
+                    while (createWatermelonCount-- > 0)
                     {
                         // Watermelons and metal barrels spread over a radius of 10, half the
                         // radius used for enemies and bottles.
@@ -178,10 +178,10 @@ namespace Game.Script.Manager
             if (str.StartsWith("cm"))
             {
                 string[] paramStrs = str.Split(' ');
-                int createCountCount = int.Parse(paramStrs[1]);
+                int createBarrelCount = int.Parse(paramStrs[1]);
                 if (gameManager.isInGame())
                 {
-                    while (createCountCount-- > 0)
+                    while (createBarrelCount-- > 0)
                     {
                         var outCircle = Random.insideUnitSphere * 10;
                         outCircle.y = 2;
