@@ -78,7 +78,7 @@ namespace Game.Script.Manager
         /// <summary>
         /// 商店销售的武器列表
         /// </summary>
-        public List<BaseSnipper> shopWeapons1 = new BaseSnipper[]
+        public List<BaseSnipper> shopWeapons = new BaseSnipper[]
         {
             new M82A1(),
             new TAC_50(),

@@ -16,7 +16,7 @@ using Random = UnityEngine.Random;
 namespace Game.Script.UI.shopUI
 {
     /// <summary>
-    /// Weapon shop that shows one weapon of shopWeapons1 at a time. The buy button switches between
+    /// Weapon shop that shows one weapon of shopWeapons at a time. The buy button switches between
     /// equipped, equip and buy states.
     /// </summary>
     public class ShopUI : UIPanel
@@ -46,7 +46,7 @@ namespace Game.Script.UI.shopUI
 
         public override void init()
         {
-            shopList = gameScript.manager.GameManager.instance.DataManager.shopWeapons1;
+            shopList = gameScript.manager.GameManager.instance.DataManager.shopWeapons;
             // The first shop weapon is granted free if the pack lacks it. This requires shopList
             // to be non-empty.
             if (!gameManager.PlayerManager.player.comPack.hasWeapon(shopList[0]))
