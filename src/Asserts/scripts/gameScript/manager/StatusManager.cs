@@ -79,27 +79,27 @@ namespace Asserts.scripts.gameScript.manager
         #region 击杀记录
 
         /// <summary>
-        /// obj1 is the killer and obj2 the victim; only Combat and Gun deaths credit a killer, Drop
-        /// and Stuck are shown as suicides.
+        /// beKilled is the victim; only Combat and Gun deaths credit a killer, Drop and Stuck are
+        /// shown as suicides.
         /// </summary>
-        public void recordKill(BaseEntity obj1, BaseEntity obj2, BaseWeapon weapon, DeadType deadType)
+        public void recordKill(BaseEntity killer, BaseEntity beKilled, BaseWeapon weapon, DeadType deadType)
         {
             if (gameManager.isInGame())
             {
                 var board = gameManager.UiManager.getInGameUI().killBoard;
                 if (deadType == DeadType.Combat || deadType == DeadType.Gun)
                 {
-                    board.pushKillMsg(obj1, obj2, weapon, deadType);
+                    board.pushKillMsg(killer, beKilled, weapon, deadType);
 
                     // The kill tip shows only when the player scored the kill.
-                    if (obj1 is Player)
+                    if (killer is Player)
                     {
-                        gameManager.UiManager.getInGameUI().killTip.setTip(obj2.showName);
+                        gameManager.UiManager.getInGameUI().killTip.setTip(beKilled.showName);
                     }
                 }
                 else if (deadType == DeadType.Drop || deadType == DeadType.Stuck)
                 {
-                    board.pushSuicideMsg(obj2);
+                    board.pushSuicideMsg(beKilled);
                 }
             }
         }
