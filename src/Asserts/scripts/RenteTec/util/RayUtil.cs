@@ -18,7 +18,7 @@ namespace Asserts.scripts.RenteTec.util {
 		public static RayCastResult rayCast(Ray ray, int range) {
 			Vector3 endPoint;
 			bool hit;
-			if (Physics.Raycast(ray, out var info, range, -5,
+			if (Physics.Raycast(ray, out var info, range, Physics.DefaultRaycastLayers,
 				    QueryTriggerInteraction.Ignore)) {
 				endPoint = info.point;
 				hit = true;
@@ -33,7 +33,7 @@ namespace Asserts.scripts.RenteTec.util {
 		public static bool canRayLink(Transform o1, Transform o2, float length) {
 			Vector3 source = o1.transform.position;
 			Vector3 dst = o2.transform.position;
-			if (Physics.Raycast(source, (dst - source).normalized, out var hitInfo, length, -5,
+			if (Physics.Raycast(source, (dst - source).normalized, out var hitInfo, length, Physics.DefaultRaycastLayers,
 				    QueryTriggerInteraction.Ignore)) {
 				if (hitInfo.collider.transform == o2) {
 					return true;
@@ -44,7 +44,7 @@ namespace Asserts.scripts.RenteTec.util {
 		}
 
 		public static bool canRayLink(Vector3 p1, Vector3 p2, Transform target, float length) {
-			if (Physics.Raycast(p1, (p2 - p1).normalized, out var hitInfo, length, -5, QueryTriggerInteraction.Ignore)) {
+			if (Physics.Raycast(p1, (p2 - p1).normalized, out var hitInfo, length, Physics.DefaultRaycastLayers, QueryTriggerInteraction.Ignore)) {
 				Debug.DrawLine(p1, hitInfo.point, Color.magenta, 5);
 				if (hitInfo.collider.transform == target) {
 					return true;

@@ -159,7 +159,7 @@ namespace Asserts.scripts.gameScript.gameObject {
 		}
 
 		protected void setInGround() {
-			var result = Physics.Raycast(transform.position, Vector3.down, out var info, 1000, -5);
+			var result = Physics.Raycast(transform.position, Vector3.down, out var info, 1000, Physics.DefaultRaycastLayers);
 			if (result) {
 				if (info.collider.gameObject.CompareTag(Tag.TERRAIN)) {
 					Debug.DrawLine(transform.position, info.point, Color.cyan, 10);
