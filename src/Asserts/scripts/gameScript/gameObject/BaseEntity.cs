@@ -113,15 +113,15 @@ namespace Asserts.scripts.gameScript.gameObject {
 		}
 		
 		public virtual void playShootAnime(int type) {
-			if (type == 1) {
+			if (type == WeaponType.MACHINEGUN) {
 				comAnime.playShootAttack();
-			} else if (type == 3) {
+			} else if (type == WeaponType.ONESHOT) {
 				comAnime.playOneShootAttack();
 			}
 		}
 
 		public virtual void stopShootAnime(int type) {
-			if (type == 1) {
+			if (type == WeaponType.MACHINEGUN) {
 				comAnime.stopShootAttack();
 			}
 		}
