@@ -38,22 +38,22 @@ namespace Asserts.scripts.gameScript.manager.RaceTrackBlock
             GameObject box1 = createSimpleBlock("WoodenBox_old1", true, false, false, true,
                 allBlocks);
 
-            var temp = createSimpleBlock("WoodenBox_old1", true, false, false, true,
+            var leftBox = createSimpleBlock("WoodenBox_old1", true, false, false, true,
                 allBlocks);
 
-            temp.transform.position += Vector3.left * ZWidth;
+            leftBox.transform.position += Vector3.left * ZWidth;
             // The guard stands one unit above its box; the enemy object is added to allBlocks as
             // well.
-            var enemy = GameManager.EnemyManager.createGroundEnemy(temp.transform.position + Vector3.up,
+            var enemy = GameManager.EnemyManager.createGroundEnemy(leftBox.transform.position + Vector3.up,
                 DifficultyManager.Difficult.NORMAL, EnemyType.GUARD, 1, false, EnemyTarget.ONLY_PLAYER, false);
             enemy.comWeapon.addWeapon(new Beam());
             allBlocks.Add(enemy.gameObject);
 
-            var temp2 = createSimpleBlock("WoodenBox_old1", true, false, false, true,
+            var rightBox = createSimpleBlock("WoodenBox_old1", true, false, false, true,
                 allBlocks);
-            temp2.transform.position += Vector3.right * ZWidth;
+            rightBox.transform.position += Vector3.right * ZWidth;
 
-            var enemy2 = GameManager.EnemyManager.createGroundEnemy(temp2.transform.position + Vector3.up,
+            var enemy2 = GameManager.EnemyManager.createGroundEnemy(rightBox.transform.position + Vector3.up,
                 DifficultyManager.Difficult.NORMAL, EnemyType.GUARD, 1, false, EnemyTarget.ONLY_PLAYER, false);
             enemy2.comWeapon.addWeapon(new Beam());
             allBlocks.Add(enemy2.gameObject);

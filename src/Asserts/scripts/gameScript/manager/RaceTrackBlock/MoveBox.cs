@@ -19,12 +19,12 @@ namespace Asserts.scripts.gameScript.manager.RaceTrackBlock
 
         public override Vector3 create(List<GameObject> allBlocks)
         {
-            var temp = createSimpleBlock("WoodenBox_old1", true, false, false, true,
+            var box = createSimpleBlock("WoodenBox_old1", true, false, false, true,
                 allBlocks);
-            temp.addComponentEx<SimpleMove>();
+            box.addComponentEx<SimpleMove>();
             // Integer ranges leave out the maximum, so the first value is 4 to 9; the box moves
             // along the left axis.
-            temp.getComponentEx<SimpleMove>().init(Random.Range(4, 10), Random.Range(-10, 0), Random.Range(0, 10),
+            box.getComponentEx<SimpleMove>().init(Random.Range(4, 10), Random.Range(-10, 0), Random.Range(0, 10),
                 Vector3.left, true);
 
             return Vector3.forward * XWidth;

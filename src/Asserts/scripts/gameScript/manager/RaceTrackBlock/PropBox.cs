@@ -21,11 +21,11 @@ namespace Asserts.scripts.gameScript.manager.RaceTrackBlock
                 allBlocks);
 
             // A speed-up pick-up floats one unit above the box and is tracked in allBlocks.
-            var temp = GameManager.PickUpManager.createPickUpAtPosition(
+            var pickUp = GameManager.PickUpManager.createPickUpAtPosition(
                 box1.transform.position + Vector3.up, new EnergyBean(1, EnergyType.SpeedUp));
 
 
-            allBlocks.Add(temp.gameObject);
+            allBlocks.Add(pickUp.gameObject);
 
             return Vector3.forward * XWidth;
         }
