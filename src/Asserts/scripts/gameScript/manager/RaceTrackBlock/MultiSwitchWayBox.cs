@@ -22,16 +22,16 @@ namespace Asserts.scripts.gameScript.manager.RaceTrackBlock
             // Between 3 and 9 boxes, since the maximum is left out.
             int count = Random.Range(3, 10),
                 i = count;
-            Vector3[] ds = {Vector3.left, Vector3.right};
-            int what = Random.Range(0, ds.Length);
+            Vector3[] directions = {Vector3.left, Vector3.right};
+            int directionIndex = Random.Range(0, directions.Length);
             var toDirection = Vector3.zero;
             // Each box shifts one more box width sideways in the same direction, making a row.
             while (i-- > 0)
             {
                 GameObject box1 = createSimpleBlock("WoodenBox_old1", true, false, false, true,
                     allBlocks);
-                box1.transform.position += toDirection + ds[what] * XWidth;
-                toDirection += ds[what] * XWidth;
+                box1.transform.position += toDirection + directions[directionIndex] * XWidth;
+                toDirection += directions[directionIndex] * XWidth;
             }
 
             // The next block continues one step forward from the last box, as after SwitchWayBox.

@@ -20,14 +20,14 @@ namespace Asserts.scripts.gameScript.manager.RaceTrackBlock
                 allBlocks);
 
             // Up and down are choices too, so the track can move vertically.
-            Vector3[] ds = {Vector3.left, Vector3.right,Vector3.up,Vector3.down};
-            int what =Random.Range(0, ds.Length);
+            Vector3[] directions = {Vector3.left, Vector3.right,Vector3.up,Vector3.down};
+            int directionIndex =Random.Range(0, directions.Length);
             
-            box1.transform.position += ds[what] * XWidth;
+            box1.transform.position += directions[directionIndex] * XWidth;
 
             // The sideways or vertical offset goes into the return value, so the following blocks
             // continue from the shifted line.
-            return Vector3.forward * XWidth + ds[what] * XWidth;
+            return Vector3.forward * XWidth + directions[directionIndex] * XWidth;
         }
     }
 }
