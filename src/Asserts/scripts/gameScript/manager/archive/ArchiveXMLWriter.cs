@@ -12,8 +12,7 @@ namespace Asserts.scripts.gameScript.manager.archive
 
         public override string writeToString<T>(T archive)
         {
-            var res = Converter.beanConvertToXML(archive);
-            return res;
+            return Converter.beanConvertToXML(archive);
         }
     }
 }
