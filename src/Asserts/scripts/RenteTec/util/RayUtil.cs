@@ -30,12 +30,12 @@ namespace Asserts.scripts.RenteTec.util {
 			return new RayCastResult(hit, endPoint, info);
 		}
 
-		public static bool canRayLink(Transform o1, Transform o2, float length) {
-			Vector3 source = o1.transform.position;
-			Vector3 dst = o2.transform.position;
+		public static bool canRayLink(Transform origin, Transform target, float length) {
+			Vector3 source = origin.transform.position;
+			Vector3 dst = target.transform.position;
 			if (Physics.Raycast(source, (dst - source).normalized, out var hitInfo, length, Physics.DefaultRaycastLayers,
 				    QueryTriggerInteraction.Ignore)) {
-				if (hitInfo.collider.transform == o2) {
+				if (hitInfo.collider.transform == target) {
 					return true;
 				}
 			}
