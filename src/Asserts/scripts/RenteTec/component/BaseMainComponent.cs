@@ -7,7 +7,6 @@ namespace Asserts.scripts.RenteTec.component
 {
     public abstract class BaseMainComponent : BaseComponent
     {
-        private static Action<BaseComponent> ea;
         protected List<BaseComponent> components = new List<BaseComponent>();
         protected List<BaseComponent> needLoopComponents = new List<BaseComponent>();
         /// <summary>
