@@ -1,6 +1,7 @@
 using Game.Script.Config;
 using UnityEngine;
 using RenteTec.extension;
+using gameScript.manager;
 
 namespace Asserts.scripts.gameScript.gameObject
 {
@@ -17,7 +18,7 @@ namespace Asserts.scripts.gameScript.gameObject
         {
             model = transform.getChildByName("model");
             tag = Tag.AIR_ENTITY;
-            if(global::gameScript.manager.GameManager.instance.DebugManager.quickDropMode)
+            if(GameManager.instance.DebugManager.quickDropMode)
                 inAirdropASpeed *= 25;
         }
 

@@ -1,11 +1,12 @@
 using Asserts.scripts;
 using Asserts.scripts.gameScript.manager.language;
 using DefaultNamespace;
+using gameScript.manager;
 using UnityEngine;
 
 namespace Asserts.scripts.gameScript.manager
 {
-    public class PublishManager : global::gameScript.manager.BaseManager
+    public class PublishManager : BaseManager
     {
         public bool inMobileDevice { get; private set; }
 

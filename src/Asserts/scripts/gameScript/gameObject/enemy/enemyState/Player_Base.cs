@@ -1,6 +1,9 @@
 using UnityEngine;
 using UnityEngine.Rendering;
 using RenteTec.Component.StateMachine;
+using Asserts.scripts.gameScript.gameObject.enemy.component;
+using Asserts.scripts.gameScript.gameObject.enemy.enemyState;
+using gameScript.manager;
 
 namespace Asserts.scripts.gameScript.gameObject.enemy.enemyState
 {
@@ -10,10 +13,9 @@ namespace Asserts.scripts.gameScript.gameObject.enemy.enemyState
     /// </summary>
     public abstract class Player_Base : AbstractState
     {
-        public global::gameScript.manager.GameManager gameManager => global::gameScript.manager.GameManager.instance;
+        public GameManager gameManager => GameManager.instance;
 
-        public global::Asserts.scripts.gameScript.gameObject.enemy.component.ComState_Player comState_Player =>
-            (global::Asserts.scripts.gameScript.gameObject.enemy.component.ComState_Player) comState;
+        public ComState_Player comState_Player => (ComState_Player) comState;
 
         public Player player => (Player) host;
     }
@@ -21,7 +23,7 @@ namespace Asserts.scripts.gameScript.gameObject.enemy.enemyState
 
 namespace Game.Script.GameObject.PlayerPackage.PlayerState
 {
-    public class Player_InGround : global::Asserts.scripts.gameScript.gameObject.enemy.enemyState.Player_Base
+    public class Player_InGround : Player_Base
     {
         public override void enter()
         {
@@ -55,7 +57,7 @@ namespace Game.Script.GameObject.PlayerPackage.PlayerState
         }
     }
 
-    public class Player_Jump : global::Asserts.scripts.gameScript.gameObject.enemy.enemyState.Player_Base
+    public class Player_Jump : Player_Base
     {
         public override void enter()
         {
