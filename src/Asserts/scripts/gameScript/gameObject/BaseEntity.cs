@@ -113,15 +113,15 @@ namespace Asserts.scripts.gameScript.gameObject {
 		}
 		
 		public virtual void playShootAnime(int type) {
-			if (type == 1) {
+			if (type == WeaponType.MACHINEGUN) {
 				comAnime.playShootAttack();
-			} else if (type == 3) {
+			} else if (type == WeaponType.ONESHOT) {
 				comAnime.playOneShootAttack();
 			}
 		}
 
 		public virtual void stopShootAnime(int type) {
-			if (type == 1) {
+			if (type == WeaponType.MACHINEGUN) {
 				comAnime.stopShootAttack();
 			}
 		}
@@ -159,7 +159,7 @@ namespace Asserts.scripts.gameScript.gameObject {
 		}
 
 		protected void setInGround() {
-			var result = Physics.Raycast(transform.position, Vector3.down, out var info, 1000, -5);
+			var result = Physics.Raycast(transform.position, Vector3.down, out var info, 1000, Physics.DefaultRaycastLayers);
 			if (result) {
 				if (info.collider.gameObject.CompareTag(Tag.TERRAIN)) {
 					Debug.DrawLine(transform.position, info.point, Color.cyan, 10);
