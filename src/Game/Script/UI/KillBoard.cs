@@ -54,10 +54,10 @@ namespace Game.Script.UI
             }
         }
 
-        public void pushKillMsg(BaseEntity killer, BaseEntity victim, BaseWeapon weapon, DeadType deadType)
+        public void pushKillMsg(BaseEntity killer, BaseEntity beKilled, BaseWeapon weapon, DeadType deadType)
         {
             // One kill can push up to four lines; each push shifts earlier lines down.
-            pushMsg(createKillText(killer, victim, weapon));
+            pushMsg(createKillText(killer, beKilled, weapon));
 
             // The streak line is repeated on every kill from the third on; 5 and 7 add an extra
             // title line.
@@ -74,10 +74,10 @@ namespace Game.Script.UI
                 pushMsg(createKillDesText(killer, "超越神了!"));
             }
 
-            // If the victim had a streak of 3 or more, announce that the killer ended it.
-            if (victim.comStatus.killCount >= 3)
+            // If the killed one had a streak of 3 or more, announce that the killer ended it.
+            if (beKilled.comStatus.killCount >= 3)
             {
-                pushMsg(createShotDownText(killer, victim.comStatus.killCount, victim));
+                pushMsg(createShotDownText(killer, beKilled.comStatus.killCount, beKilled));
             }
         }
 
@@ -94,12 +94,12 @@ namespace Game.Script.UI
             return string.Format(msg, obj.showName);
         }
 
-        private string createShotDownText(BaseEntity killer, int killCount, BaseEntity victim)
+        private string createShotDownText(BaseEntity killer, int killCount, BaseEntity beKilled)
         {
             var msg = "<size='20'>{0}的<color=#F33>{1}连杀</color>被{2}<color=" +
                       "#F33>终结了!</color>" +
                       "</size>";
-            return string.Format(msg, victim.showName, killCount, killer.showName);
+            return string.Format(msg, beKilled.showName, killCount, killer.showName);
         }
 
         private string createKillDesText(BaseEntity killer, string des)
@@ -117,14 +117,14 @@ namespace Game.Script.UI
             return string.Format(msg, killer.showName, killCount);
         }
 
-        private string createKillText(BaseEntity killer, BaseEntity victim, BaseWeapon weapon)
+        private string createKillText(BaseEntity killer, BaseEntity beKilled, BaseWeapon weapon)
         {
             var msg = "<size='20'><color=#00ccccff>{0}</color>用" +
                       "<color=#F33>{1}</color>击倒了" +
                       "<color=#ffa500ff>{2}</color>" +
                       "</size>";
 
-            return string.Format(msg, killer.showName, weapon.desName, victim.showName);
+            return string.Format(msg, killer.showName, weapon.desName, beKilled.showName);
         }
     }
 }
