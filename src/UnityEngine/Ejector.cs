@@ -53,7 +53,7 @@ namespace UnityEngine
 
         public override void mouseLeftUp()
         {
-            host.stopShootAnime(1);
+            host.stopShootAnime(WeaponType.MACHINEGUN);
             // Range and energy tween to 0 over 1 second, and the effect is hidden when the range
             // tween ends.
             DOTween.To(() => currentRange, value => currentRange = value, 0, 1).SetTarget(this)
@@ -88,7 +88,7 @@ namespace UnityEngine
                 currentEnergy += 0.05f;
             }
 
-            host.playShootAnime(1);
+            host.playShootAnime(WeaponType.MACHINEGUN);
             effect.active = true;
         }
 

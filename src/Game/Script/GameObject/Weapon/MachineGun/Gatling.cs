@@ -1,6 +1,7 @@
 using UnityEngine;
 using RenteTec.@extension;
 using static RenteTec.@extension.TransformExtension;
+using Game.Script.Config;
 
 namespace Game.Script.GameObject.Weapon.MachineGun
 {
@@ -35,7 +36,7 @@ namespace Game.Script.GameObject.Weapon.MachineGun
             else
             {
                 host.comSound.playSoundOnce("gatlinLoad", 1f, false);
-                host.stopShootAnime(1);
+                host.stopShootAnime(WeaponType.MACHINEGUN);
             }
 
             smoke.active = true;

@@ -1,4 +1,5 @@
 using UnityEngine;
+using Game.Script.Config;
 
 namespace Game.Script.GameObject.Weapon.MachineGun
 {
@@ -12,7 +13,7 @@ namespace Game.Script.GameObject.Weapon.MachineGun
         public override void mouseLeftUp()
         {
             base.mouseLeftUp();
-            host.stopShootAnime(1);
+            host.stopShootAnime(WeaponType.MACHINEGUN);
         }
 
         public override void mouseLeftIn()
@@ -25,7 +26,7 @@ namespace Game.Script.GameObject.Weapon.MachineGun
                 framesSinceShot = 0;
                 fire();
             }
-            host.playShootAnime(1);
+            host.playShootAnime(WeaponType.MACHINEGUN);
         }
 
         public override void loop()

@@ -1,3 +1,5 @@
+using Game.Script.Config;
+
 namespace Game.Script.GameObject.Weapon.OneShotGun
 {
     /// <summary>
@@ -13,7 +15,7 @@ namespace Game.Script.GameObject.Weapon.OneShotGun
             if (canShoot)
             {
                 canShoot = false;
-                host.playShootAnime(3);
+                host.playShootAnime(WeaponType.ONESHOT);
                 fire();
             }
         }
