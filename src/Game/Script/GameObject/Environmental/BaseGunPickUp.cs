@@ -9,7 +9,7 @@ namespace Game.Script.GameObject.Environmental
     /// World pickup that hands its stored weapon to whoever picks it up; initData must run before
     /// bePickup or getCanPickDes, since data starts null.
     /// </summary>
-    public class BaseGunPickUp : global::Game.Script.GameObject.Environmental.PickUp.BasePickUp
+    public class BaseGunPickUp : PickUp.BasePickUp
     {
         private BaseWeapon data;
 
